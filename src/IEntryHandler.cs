@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+public interface IEntryHandler
+{
+	void Process(ValueMap p0);
+
+	/// <summary>
+	/// The list is passed by ref, so an implementation may replace it as well as modify it.
+	/// </summary>
+	bool TryProcess(ref List<string> p0);
+}

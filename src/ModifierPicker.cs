@@ -1,0 +1,232 @@
+using System.Windows.Forms;
+using System.Windows.Forms.Design;
+
+/// <summary>
+/// Represents a UserControl containing checkboxes to check modifier keys.
+/// </summary>
+sealed class ModifierPicker : UserControl
+{
+    /// <summary>
+    /// Gets a value containing the state of the check boxes.
+    /// </summary>
+    public ModifierKeys GetSelected()
+    {
+        // Combines the Tag flags of every checked box; with nothing checked the result is None.
+        ModifierKeys keys = global::ModifierKeys.None;
+        foreach (CheckBox checkBox in this.modBtns)
+        {
+            if (checkBox.Checked)
+            {
+                keys |= (ModifierKeys)checkBox.Tag;
+            }
+        }
+        return keys;
+    }
+
+    CheckBox[] modBtns;
+
+    private System.ComponentModel.IContainer components;
+    private TableLayoutPanel tableLayoutPanel;
+    private CheckBox check_winkey;
+    private Label labelCaption;
+    private CheckBox check_alt;
+    private CheckBox check_contrl;
+    private CheckBox check_shift;
+
+    /// <summary>
+    /// Initializes a new instance of the ModifierPicker class.
+    /// </summary>
+    public ModifierPicker()
+    {
+        this.InitializeComponent();
+        // Each box's Tag holds its ModifierKeys flag. GetSelected and BeginEdit rely on this
+        // pairing, so the tags must match the boxes.
+        CheckBox[] checkBoxes = new CheckBox[4];
+        checkBoxes[0] = this.check_alt;
+        checkBoxes[1] = this.check_contrl;
+        checkBoxes[2] = this.check_shift;
+        checkBoxes[3] = this.check_winkey;
+        this.modBtns = checkBoxes;
+        this.check_alt.Tag = global::ModifierKeys.Alt;
+        this.check_contrl.Tag = global::ModifierKeys.Control;
+        this.check_shift.Tag = global::ModifierKeys.Shift;
+        this.check_winkey.Tag = global::ModifierKeys.Win;
+    }
+
+    /// <summary>
+    /// Prepares the control for editing and sets the check boxes.
+    /// </summary>
+    /// <param name="edSvc">Instance of IWindowsFormsEditorService which this user control is being called upon.</param><param name="mod">Instance of current value containing modifier keys states.</param>
+    public void BeginEdit(IWindowsFormsEditorService edSvc, object @mod)
+    {
+        this.SetEditorService(edSvc);
+        // Boxes are only ever checked here, never cleared, so boxes checked by an earlier edit on
+        // this reused picker stay checked.
+        this.SetValue((ModifierKeys)@mod);
+        ModifierKeys selection = this.GetInitialSelection();
+        CheckBox[] array = this.modBtns;
+        for (int i = 0; i < array.Length; i++)
+        {
+            CheckBox checkBox = array[i];
+            ModifierKeys valueOf = (ModifierKeys)checkBox.Tag;
+            if ((selection & valueOf) != global::ModifierKeys.None)
+            {
+                checkBox.Checked = true;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Ends the edit and releases the editor service.
+    /// </summary>
+    public void EndEdit()
+    {
+        this.SetEditorService(null);
+        // The stored value is reset so a finished edit keeps no state over to the next edit.
+        this.SetValue(global::ModifierKeys.None);
+    }
+
+    /// <summary>
+    /// With no box checked, Win is the default selection. Otherwise the checked flags are masked to
+    /// All.
+    /// </summary>
+    private ModifierKeys GetInitialSelection()
+    {
+        if (this.GetSelected() == global::ModifierKeys.None)
+        {
+            return global::ModifierKeys.Win;
+        }
+        // Example: if Alt and Shift are checked, the result is Alt|Shift masked by All.
+        return this.GetSelected() & global::ModifierKeys.All;
+    }
+
+    private IWindowsFormsEditorService editorService;
+
+    private IWindowsFormsEditorService GetEditorService()
+    {
+        return this.editorService;
+    }
+
+    private void SetEditorService(IWindowsFormsEditorService editorService)
+    {
+        this.editorService = editorService;
+    }
+
+    private void SetValue(ModifierKeys value)
+    {
+        this.key_star = value;
+    }
+
+    private ModifierKeys key_star;
+
+    #region Base class overrides
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing && this.components != null)
+        {
+            this.components.Dispose();
+        }
+        base.Dispose(disposing);
+    }
+
+    private void InitializeComponent()
+    {
+        this.tableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
+        this.labelCaption = new System.Windows.Forms.Label();
+        this.check_alt = new System.Windows.Forms.CheckBox();
+        this.check_contrl = new System.Windows.Forms.CheckBox();
+        this.check_shift = new System.Windows.Forms.CheckBox();
+        this.check_winkey = new System.Windows.Forms.CheckBox();
+        this.tableLayoutPanel.SuspendLayout();
+        this.SuspendLayout();
+        // 
+        // tableLayoutPanel
+        // 
+        this.tableLayoutPanel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+        this.tableLayoutPanel.ColumnCount = 4;
+        this.tableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+        this.tableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+        this.tableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+        this.tableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
+        this.tableLayoutPanel.Controls.Add(this.labelCaption, 0, 0);
+        this.tableLayoutPanel.Controls.Add(this.check_alt, 0, 1);
+        this.tableLayoutPanel.Controls.Add(this.check_contrl, 1, 1);
+        this.tableLayoutPanel.Controls.Add(this.check_shift, 2, 1);
+        this.tableLayoutPanel.Controls.Add(this.check_winkey, 3, 1);
+        this.tableLayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+        this.tableLayoutPanel.Location = new System.Drawing.Point(0, 0);
+        this.tableLayoutPanel.Name = StringResolver.ResolveString(937070640);
+        this.tableLayoutPanel.RowCount = 2;
+        this.tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
+        this.tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+        this.tableLayoutPanel.Size = new System.Drawing.Size(272, 48);
+        this.tableLayoutPanel.TabIndex = 0;
+        // 
+        // labelCaption
+        // 
+        this.labelCaption.Anchor = System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+        this.labelCaption.AutoSize = true;
+        this.tableLayoutPanel.SetColumnSpan(this.labelCaption, 4);
+        this.labelCaption.Location = new System.Drawing.Point(3, 0);
+        this.labelCaption.Name = StringResolver.ResolveString(937068764);
+        this.labelCaption.Size = new System.Drawing.Size(266, 13);
+        this.labelCaption.TabIndex = 0;
+        this.labelCaption.Text = StringResolver.ResolveString(937070632);
+        // 
+        // check_alt
+        // 
+        this.check_alt.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
+        this.check_alt.AutoSize = true;
+        this.check_alt.Location = new System.Drawing.Point(3, 16);
+        this.check_alt.Name = StringResolver.ResolveString(937070682);
+        this.check_alt.Size = new System.Drawing.Size(38, 29);
+        this.check_alt.TabIndex = 1;
+        this.check_alt.Text = StringResolver.ResolveString(937070662);
+        this.check_alt.UseVisualStyleBackColor = true;
+        // 
+        // check_contrl
+        // 
+        this.check_contrl.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
+        this.check_contrl.AutoSize = true;
+        this.check_contrl.Location = new System.Drawing.Point(47, 16);
+        this.check_contrl.Name = StringResolver.ResolveString(937070704);
+        this.check_contrl.Size = new System.Drawing.Size(41, 29);
+        this.check_contrl.TabIndex = 2;
+        this.check_contrl.Text = StringResolver.ResolveString(937070688);
+        this.check_contrl.UseVisualStyleBackColor = true;
+        // 
+        // check_shift
+        // 
+        this.check_shift.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
+        this.check_shift.AutoSize = true;
+        this.check_shift.Location = new System.Drawing.Point(94, 16);
+        this.check_shift.Name = StringResolver.ResolveString(937070699);
+        this.check_shift.Size = new System.Drawing.Size(47, 29);
+        this.check_shift.TabIndex = 3;
+        this.check_shift.Text = StringResolver.ResolveString(937070745);
+        this.check_shift.UseVisualStyleBackColor = true;
+        // 
+        // check_winkey
+        // 
+        this.check_winkey.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
+        this.check_winkey.AutoSize = true;
+        this.check_winkey.Location = new System.Drawing.Point(147, 16);
+        this.check_winkey.Name = StringResolver.ResolveString(937070725);
+        this.check_winkey.Size = new System.Drawing.Size(45, 29);
+        this.check_winkey.TabIndex = 4;
+        this.check_winkey.Text = StringResolver.ResolveString(937070769);
+        this.check_winkey.UseVisualStyleBackColor = true;
+        // 
+        // ModifierPicker
+        // 
+        this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+        this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+        this.Controls.Add(this.tableLayoutPanel);
+        this.Name = StringResolver.ResolveString(937070779);
+        this.Size = new System.Drawing.Size(272, 48);
+        this.tableLayoutPanel.ResumeLayout(false);
+        this.tableLayoutPanel.PerformLayout();
+        this.ResumeLayout(false);
+    }
+    #endregion
+}
