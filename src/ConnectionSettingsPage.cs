@@ -168,6 +168,22 @@ public sealed partial class ConnectionSettingsPage : UserControl {
             SetText( text );
         }
 
+        public OperationStatus Kind() {
+            return m_Kind;
+        }
+
+        public void SetKind( OperationStatus kind ) {
+            m_Kind = kind;
+        }
+
+        public string Text() {
+            return m_Text;
+        }
+
+        public void SetText( string text ) {
+            m_Text = text;
+        }
+
         public override string ToString() {
             return Text();
         }

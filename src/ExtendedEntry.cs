@@ -61,10 +61,13 @@ public sealed class ExtendedEntry : ResourceBase
     /// Builds the inner query and then adds this entry's address as a note. The inner query must be
     /// set first.
     /// </summary>
-    public override QueryString Builder()
+    public override QueryString Builder
     {
-        QueryString query = this.GetInner().Builder();
-        query.Note(this.Address());
-        return query;
+        get
+        {
+            QueryString query = this.GetInner().Builder;
+            query.Note(this.Address());
+            return query;
+        }
     }
 }

@@ -97,7 +97,7 @@ public sealed class FieldDefinition : ResourceBase {
     public override QueryString Builder {
         get {
             QueryString query = Table().Builder;
-            query.Source = Address;
+            query.Source( Address() );
             return query;
         }
     }

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Design;
+using System.Runtime.InteropServices;
 using System.Security.Permissions;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
@@ -81,6 +82,57 @@ public sealed partial class HotkeyComponent : System.ComponentModel.Component
 
         private short m_id = default(short);
 
+        private void AttachOwner(HotkeyComponent owner)
+        {
+            this.m_owner = owner;
+        }
+
+        private HotkeyComponent GetOwner()
+        {
+            return this.m_owner;
+        }
+
+        /// <summary>
+        /// Registers the owner's modifiers and key on a message-only window, under an id taken from
+        /// a new global atom. A failed registration throws a Win32Exception with the last Win32
+        /// error, such as 1409 when the combination is already registered.
+        /// </summary>
+        public void Register()
+        {
+            this.Unregister();
+            if (this.Handle == IntPtr.Zero)
+            {
+                CreateParams createParams = new CreateParams();
+                createParams.Parent = messageWindowParent;
+                this.CreateHandle(createParams);
+            }
+            this.m_id = NativeMethods.GlobalAddAtom(typeof(HotkeyWindow).FullName + Guid.NewGuid().ToString());
+            if (this.m_id == 0)
+            {
+                throw new Win32Exception(Marshal.GetLastWin32Error());
+            }
+            if (!NativeMethods.RegisterHotKey(this.Handle, this.m_id, (int)this.GetOwner().GetModifiers(), (int)this.GetOwner().GetKey()))
+            {
+                int error = Marshal.GetLastWin32Error();
+                NativeMethods.GlobalDeleteAtom(this.m_id);
+                this.m_id = 0;
+                throw new Win32Exception(error);
+            }
+        }
+
+        /// <summary>
+        /// Drops the registration and its atom; does nothing when nothing is registered.
+        /// </summary>
+        public void Unregister()
+        {
+            if (this.m_id != 0)
+            {
+                NativeMethods.UnregisterHotKey(this.Handle, this.m_id);
+                NativeMethods.GlobalDeleteAtom(this.m_id);
+                this.m_id = 0;
+            }
+        }
+
         protected override void WndProc(ref Message m)
         {
             // 786 is 0x0312, WM_HOTKEY, posted to this window when the registered combination is
@@ -116,6 +168,11 @@ public sealed partial class HotkeyComponent : System.ComponentModel.Component
         // Adding to the container lets the container dispose this component along with its other
         // members.
         container.Add(this);
+    }
+
+    public void AddHotkeyPressed(EventHandler handler)
+    {
+        this.HotkeyPressed += handler;
     }
 
     private HotkeyWindow GetWindow()

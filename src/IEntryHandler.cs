@@ -2,7 +2,9 @@ using System.Collections.Generic;
 
 public interface IEntryHandler
 {
-	void Process(ValueMap p0);
+	ValueMap Process { get; set; }
+
+	OperationStatus Kind { get; }
 
 	/// <summary>
 	/// The list is passed by ref, so an implementation may replace it as well as modify it.

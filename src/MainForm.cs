@@ -11,6 +11,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using NavFinder.Properties;
+using static AssemblyInfo;
 
 /// <summary>
 /// Microsoft Dynamics NAV Record Searcher
@@ -107,7 +108,7 @@ public sealed class MainForm : Form
             {
                 MessageBox.Show(this,
                     string.Format(Resources.msg_AlreadyRunning_1 + Environment.NewLine + Environment.NewLine + Resources.msg_AlreadyRunning_2, hotkeyStr),
-                    AppIdentity.kp(),
+                    AppIdentity.GetProduct(),
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Information);
                 Application.Exit();
@@ -240,17 +241,17 @@ public sealed class MainForm : Form
     {
         HotkeySettingsForm hotkeyEditForm = new HotkeySettingsForm();
         HotkeyConfig hotkey = GetSettingsHotkey();
-        hotkeyEditForm.Settings(hotkey);
+        hotkeyEditForm.Settings = hotkey;
 
         hotkeyEditForm.ShowDialog();
-        if (!hotkeyEditForm.IsLoading())
+        if (!hotkeyEditForm.IsLoading)
         {
             // The key is stored by its Keys name, and the modifiers as separate flags.
-            Settings.Default.Hotkey = hotkeyEditForm.Settings().Key().ToString();
-            Settings.Default.HotkeyAlt = hotkeyEditForm.Settings().Alt();
-            Settings.Default.HotkeyControl = hotkeyEditForm.Settings().Control();
-            Settings.Default.HotkeyShift = hotkeyEditForm.Settings().Shift();
-            Settings.Default.HotkeyWin = hotkeyEditForm.Settings().Win();
+            Settings.Default.Hotkey = hotkeyEditForm.Settings.Key.ToString();
+            Settings.Default.HotkeyAlt = hotkeyEditForm.Settings.Alt;
+            Settings.Default.HotkeyControl = hotkeyEditForm.Settings.Control;
+            Settings.Default.HotkeyShift = hotkeyEditForm.Settings.Shift;
+            Settings.Default.HotkeyWin = hotkeyEditForm.Settings.Win;
 
             SettingsFileStore.SaveSettings();
             RegisterHotkey();
@@ -271,7 +272,7 @@ public sealed class MainForm : Form
 
         try
         {
-            major_key.SetHotkey(hotkey.GetModifiers(), hotkey.Key());
+            major_key.SetHotkey(hotkey.GetModifiers(), hotkey.Key);
         }
         catch (Win32Exception hotkeyRegistrationEx)
         {
@@ -283,7 +284,7 @@ public sealed class MainForm : Form
                 MessageBox.Show(this,
                     string.Format(Resources.msg_HotkeyAlreadyRegistered + Environment.NewLine + Environment.NewLine +
                               Resources.hlp_pleaseSelectanotherHotkey, hotkey.ToDisplayString()),
-                    AppIdentity.kp(),
+                    AppIdentity.GetProduct(),
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Warning);
                 SetHotkey();
@@ -313,9 +314,9 @@ public sealed class MainForm : Form
         sqlAdvOptions.SetDescription(Settings.Default.SqlDatabase);
         // Each profile member is read back by its matching getter below, with the same setting on
         // both sides. The pairs must stay symmetric or values land in the wrong setting.
-        sqlAdvOptions.SetConnection(Settings.Default.SqlAuthenticationType.ToLower() == Resources.settings_use_integrated_security ? DatabaseSourcePanel.AuthMode.SQLIntegratedSecurity : DatabaseSourcePanel.AuthMode.SQLUserSecurity);
+        sqlAdvOptions.SetConnection(Settings.Default.SqlAuthenticationType.ToLower() == Resources.settings_use_integrated_security ? DatabaseSourcePanel.AuthMode.Windows : DatabaseSourcePanel.AuthMode.Server);
         sqlAdvOptions.SetTag(Settings.Default.NavClientFolder);
-        sqlAdvOptions.SetKind(Settings.Default.NavClientType.ToUpper() != Resources.bool_ClientType_traditional ? ClientProfile.ClientKind.NavClientIsWindows : ClientProfile.ClientKind.NavClientIsNav2009OrOlder);
+        sqlAdvOptions.SetKind(Settings.Default.NavClientType.ToUpper() != Resources.bool_ClientType_traditional ? ClientProfile.ClientKind.RTC : ClientProfile.ClientKind.Classic);
         sqlAdvOptions.SetNotes(Settings.Default.NavServerAddress);
         sqlAdvOptions.SetCompany(Settings.Default.SqlUserName);
         sqlAdvOptions.SetVersion(Settings.Default.SqlPassword);
@@ -618,7 +619,7 @@ public sealed class MainForm : Form
     private void LoadQueryFiles()
     {
         queries = new List<XmlConfig>();
-        string queryPath = Path.Combine(Path.GetDirectoryName(AppIdentity.kt()), Resources.subdir_Queries);
+        string queryPath = Path.Combine(Path.GetDirectoryName(AppIdentity.GetExecutablePath()), Resources.subdir_Queries);
         if (!Directory.Exists(queryPath))
         {
             throw new Exception(string.Format(Resources.msg_QueryFolderNotFound, queryPath));
@@ -713,7 +714,7 @@ public sealed class MainForm : Form
             string imagePath = string.Empty;
             try
             {
-                imagePath = Path.Combine(Path.GetDirectoryName(AppIdentity.kt()), Resources.subdir_IMGFOLDER);
+                imagePath = Path.Combine(Path.GetDirectoryName(AppIdentity.GetExecutablePath()), Resources.subdir_IMGFOLDER);
                 string[] imageFiles = Directory.GetFiles(imagePath, Resources.filterExp_ImgFiles);
 
                 // Image.FromFile keeps each file open while the image lives. Any failure here
@@ -1029,7 +1030,7 @@ public sealed class MainForm : Form
             if (!File.Exists(tpNavPath))
             {
                 string msg = string.Format(Resources.msg_Rtc_DirNotFound + Environment.NewLine + Environment.NewLine + Resources.btn_Setup);
-                MessageBox.Show(this, msg, AppIdentity.kp(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, msg, AppIdentity.GetProduct(), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
 
@@ -1198,7 +1199,7 @@ public sealed class MainForm : Form
             if (!File.Exists(tpNavPath))
             {
                 string msg = string.Format(Resources.msg_var_RtcNotFound + Environment.NewLine + Environment.NewLine + Resources.btn_Setup);
-                MessageBox.Show(this, msg, AppIdentity.kp(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, msg, AppIdentity.GetProduct(), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             string primaryKey0 = item[Resources.field_PrimaryKey1];

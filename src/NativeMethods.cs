@@ -47,4 +47,13 @@ internal static partial class NativeMethods
 
     [System.Runtime.InteropServices.DllImport("user32", EntryPoint = "ShowWindow")]
     public static extern bool ShowWindow(System.IntPtr hwnd, WindowShowCommand nCmdShow);
+
+    /// <summary>
+    /// The nCmdShow values of ShowWindow.
+    /// </summary>
+    public enum WindowShowCommand : int
+    {
+        Show = 5,
+        Restore = 9,
+    }
 }

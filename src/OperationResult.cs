@@ -10,28 +10,36 @@ public sealed class OperationResult {
 	public OperationResult() {
 		Headers = new ValueMap();
 	}
-	public OperationStatus Kind() {
-		return _Status;
+	public OperationStatus Kind {
+		get {
+			return _Status;
+		}
+		set {
+			_Status = value;
+		}
 	}
-	public void Kind(OperationStatus Value) {
-		_Status = Value;
+	public string Title {
+		get {
+			return _Title;
+		}
+		set {
+			_Title = value;
+		}
 	}
-	public string Title() {
-		return _Title;
+	public string Summary {
+		get {
+			return _Summary;
+		}
+		set {
+			_Summary = value;
+		}
 	}
-	public void Title(string Value) {
-		_Title = Value;
-	}
-	public string Summary() {
-		return _Summary;
-	}
-	public void Summary(string Value) {
-		_Summary = Value;
-	}
-	public string Code() {
-		return _Code;
-	}
-	public void Code(string Value) {
-		_Code = Value;
+	public string Code {
+		get {
+			return _Code;
+		}
+		set {
+			_Code = value;
+		}
 	}
 }

@@ -18,7 +18,7 @@ public sealed class SourceHelper {
         connection.Close();
 
         foreach (ServerResource server in servers.Values) {
-            retval.Add( server.Address );
+            retval.Add( server.Address() );
         }
 
         return retval;

@@ -94,11 +94,36 @@ public sealed partial class SqlServerLocator {
         private string m_InstanceName;
         private string m_Version;
 
+        public void SetServerName( string serverName ) {
+            m_ServerName = serverName;
+        }
+
+        public void SetInstanceName( string instanceName ) {
+            m_InstanceName = instanceName;
+        }
+
+        public void SetVersion( string version ) {
+            m_Version = version;
+        }
+
+        /// <summary>
+        /// The server name, followed by a backslash and the instance name when there is one.
+        /// </summary>
+        public string FullName() {
+            if (string.IsNullOrEmpty( m_InstanceName )) {
+                return m_ServerName;
+            }
+            return m_ServerName + "\\" + m_InstanceName;
+        }
+
         public override string ToString() {
             return FullName();
         }
     }
 
     public sealed class DataSourceList : List<DataSourceInfo> {
+        public List<string> ToNameList() {
+            return this.Select( s => s.FullName() ).ToList();
+        }
     }
 }

@@ -27,7 +27,7 @@ public sealed class TableQuery : ResourceBase {
     public override QueryString Builder {
         get {
             QueryString query = Schema().Builder;
-            query.Unit = Address;
+            query.Unit( Address() );
             return query;
         }
     }
