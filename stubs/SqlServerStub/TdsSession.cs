@@ -205,6 +205,7 @@ internal sealed class TdsSession
         if (requestedPacketSize >= 512 && requestedPacketSize <= 32767)
         {
             tokens.EnvChange(4, requestedPacketSize.ToString(CultureInfo.InvariantCulture), packetSize.ToString(CultureInfo.InvariantCulture));
+            packetSize = requestedPacketSize;
         }
 
         // The client's TDS version is acknowledged as it came, in network byte order.
@@ -218,10 +219,6 @@ internal sealed class TdsSession
         ack.Write(new byte[] { 11, 0, 0, 0 }, 0, 4);
         tokens.Token(LoginAckToken, ack.ToArray());
         tokens.Done(0, 0, 0);
-        if (requestedPacketSize >= 512 && requestedPacketSize <= 32767)
-        {
-            packetSize = requestedPacketSize;
-        }
         return tokens.ToArray();
     }
 
@@ -234,12 +231,6 @@ internal sealed class TdsSession
         int headers = BitConverter.ToInt32(message, 0);
         string text = Encoding.Unicode.GetString(message, headers, message.Length - headers);
         var tokens = new TokenWriter();
-        if (database == null)
-        {
-            tokens.Error(18456, 1, 14, "Login failed.");
-            tokens.Done(DoneError, 0, 0);
-            return tokens.ToArray();
-        }
         try
         {
             using (SqliteCommand command = database.CreateCommand())

@@ -50,6 +50,7 @@ internal sealed class TokenWriter
         data.Write(body, 0, body.Length);
     }
 
+    /// <summary>ENVCHANGE (0xE3) with a string value: 1 database, 4 packet size.</summary>
     public void EnvChange(byte type, string newValue, string oldValue)
     {
         var body = new MemoryStream();
@@ -59,6 +60,7 @@ internal sealed class TokenWriter
         Token(0xE3, body.ToArray());
     }
 
+    /// <summary>ENVCHANGE (0xE3) with a binary value: 7 collation.</summary>
     public void EnvChangeBytes(byte type, byte[] newValue)
     {
         var body = new MemoryStream();
@@ -69,6 +71,7 @@ internal sealed class TokenWriter
         Token(0xE3, body.ToArray());
     }
 
+    /// <summary>ERROR (0xAA), as SqlClient turns it into a SqlError.</summary>
     public void Error(int number, byte state, byte severity, string message)
     {
         var body = new MemoryStream();
@@ -82,6 +85,7 @@ internal sealed class TokenWriter
         Token(0xAA, body.ToArray());
     }
 
+    /// <summary>DONE (0xFD): status bits, current command (0xC1 SELECT), row count.</summary>
     public void Done(int status, int command, long rowCount)
     {
         data.WriteByte(0xFD);
@@ -92,7 +96,7 @@ internal sealed class TokenWriter
     }
 
     /// <summary>
-    /// Every column goes out as a nullable NVARCHAR(4000) under its SQLite name.
+    /// COLMETADATA (0x81): every column goes out as a nullable NVARCHAR(4000) under its SQLite name.
     /// </summary>
     public void ColumnMetadata(SqliteDataReader reader, byte[] collation)
     {
@@ -109,6 +113,7 @@ internal sealed class TokenWriter
         }
     }
 
+    /// <summary>ROW (0xD1): each value as text, its length in bytes first, 0xFFFF for NULL.</summary>
     public void Row(SqliteDataReader reader)
     {
         data.WriteByte(0xD1);

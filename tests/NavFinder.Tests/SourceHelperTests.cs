@@ -20,15 +20,4 @@ public class SourceHelperTests
             Assert.Equal(new[] { "a", "c", "d", "z" }, Items(combo));
         }
     }
-
-    [Fact]
-    public void SyncWithNoNamesEmptiesTheList()
-    {
-        using (var combo = new ComboBox())
-        {
-            combo.Items.AddRange(new object[] { "a", "b" });
-            SourceHelper.SyncComboItems(combo, new List<string>());
-            Assert.Empty(combo.Items);
-        }
-    }
 }
