@@ -33,12 +33,12 @@ internal sealed class DatabaseFolder
 
     /// <summary>
     /// Opens the named database with the sys schema attached, or returns null when it is not
-    /// served.
+    /// served; name gets the database's name as the folder spells it.
     /// </summary>
-    public SqliteConnection Open(string database)
+    public SqliteConnection Open(string database, out string name)
     {
         List<string> names = DatabaseNames();
-        string name = names.FirstOrDefault(n => string.Equals(n, database, StringComparison.OrdinalIgnoreCase));
+        name = names.FirstOrDefault(n => string.Equals(n, database, StringComparison.OrdinalIgnoreCase));
         if (name == null)
         {
             return null;
@@ -65,10 +65,5 @@ internal sealed class DatabaseFolder
             }
         }
         return connection;
-    }
-
-    public string CanonicalName(string database)
-    {
-        return DatabaseNames().First(n => string.Equals(n, database, StringComparison.OrdinalIgnoreCase));
     }
 }

@@ -191,7 +191,8 @@ internal sealed class TdsSession
         var tokens = new TokenWriter();
 
         string databaseName = requested.Length == 0 ? DatabaseFolder.DefaultDatabase : requested;
-        database = server.Open(databaseName);
+        string servedName;
+        database = server.Open(databaseName, out servedName);
         if (database == null)
         {
             tokens.Error(4060, 1, 11, string.Format("Cannot open database \"{0}\" requested by the login. The login failed.", requested));
@@ -200,7 +201,7 @@ internal sealed class TdsSession
             return tokens.ToArray();
         }
 
-        tokens.EnvChange(1, server.CanonicalName(databaseName), DatabaseFolder.DefaultDatabase);
+        tokens.EnvChange(1, servedName, DatabaseFolder.DefaultDatabase);
         tokens.EnvChangeBytes(7, Collation);
         if (requestedPacketSize >= 512 && requestedPacketSize <= 32767)
         {
