@@ -47,6 +47,10 @@ public sealed partial class DatabaseSourcePanel : UserControl, IEntryHandler {
     /// </summary>
     private SqlServerLocator.DataSourceList FindServers( bool showOnlyReachableServers ) {
         var currValue = cmbServer.Text;
+        // A picked search entry is no server name; restoring it would select that entry again.
+        if (currValue == StringResolver.ResolveString( 937070125 ) || currValue == StringResolver.ResolveString( 937070144 )) {
+            currValue = string.Empty;
+        }
         cmbServer.Enabled = false;
         cmbServer.Text    = StringResolver.ResolveString( 937070093 );
         this.UseWaitCursor = true;
@@ -56,7 +60,7 @@ public sealed partial class DatabaseSourcePanel : UserControl, IEntryHandler {
 
         cmbServer.Enabled     = true;
         // Restores what the user had typed, because the placeholder text replaced it during the
-        // lookup.
+        // lookup; a picked search entry leaves the text empty.
         cmbServer.Text        = currValue;
         this.UseWaitCursor    = false;
         Application.DoEvents();

@@ -54,6 +54,7 @@ public sealed class MainForm : Form
     private Label lblCompany;
     private LinkLabel lnkCommunitySite;
     private bool showHideNotice = true;
+    private Mutex mutex;
     #endregion
 
     #region Constructors
@@ -98,7 +99,6 @@ public sealed class MainForm : Form
         string hotkeyStr = new HotkeyConfig(Settings.Default).ToDisplayString();
 
         //User already opened this program and is trying to run it again.
-        Mutex mutex;
         try
         {
             // OpenExisting succeeds only when another instance already created the named mutex.
@@ -116,7 +116,8 @@ public sealed class MainForm : Form
         }
         catch (WaitHandleCannotBeOpenedException)
         {
-            // The first instance creates the mutex and owns it.
+            // The first instance creates the mutex and owns it; the field keeps it alive while
+            // this instance runs.
             mutex = new Mutex(true, Resources.NavFinderMutexName);
         }
 
@@ -209,7 +210,7 @@ public sealed class MainForm : Form
 
     private void exitToolStripMenuItem_Click(object sender, EventArgs e)
     {
-        Close();
+        ExitApplication();
     }
 
     private void cboQuery_KeyPress(object sender, KeyPressEventArgs e)
@@ -679,6 +680,9 @@ public sealed class MainForm : Form
         string str = artistToEscape;
         str = str.Replace('.', '_');
         str = str.Replace('/', '_');
+        str = str.Replace('"', '_');
+        str = str.Replace('\\', '_');
+        str = str.Replace('\'', '_');
         return str;
     }
 
@@ -767,8 +771,8 @@ public sealed class MainForm : Form
                 XmlConfig track = (XmlConfig)cboSearchFields.SelectedItem;
                 track.Load();
                 string qry = track.Value;
-                // Dots and slashes in the company name become underscores before it is placed into
-                // the SQL text, so "A.B/C" becomes A_B_C.
+                // Dots, slashes, backslashes and quotes in the company name become underscores
+                // before it is placed into the SQL text, so "A.B/C'D" becomes A_B_C_D.
                 qry = qry.Replace(Resources.bare_Company, EscapeForNameOfScheme(Settings.Default.Company));
                 qry = qry.Replace(Resources.replacement_FreeText, Resources.replacement_FreeTextValue);
 
@@ -821,7 +825,10 @@ public sealed class MainForm : Form
                 lvwSearch.Items.Clear();
                 lvwSearch.Columns.Clear();
 
+                ImageList previousImgList = lvwSearch.SmallImageList;
                 lvwSearch.SmallImageList = imgList;
+                if (previousImgList != null)
+                    previousImgList.Dispose();
                 // The first, unnamed column holds only the row icon. Each item's text stays empty
                 // and its ImageKey selects the picture.
                 lvwSearch.Columns.Add(string.Empty);
@@ -1139,9 +1146,9 @@ public sealed class MainForm : Form
                 filePosition0LengthInBytes = helperLink.Length + 5;
             }
 
-            // InsertLineBreaks breaks the Base64 text every 76 characters, so long keys carry
-            // CR/LF inside the argument.
-            string helperLink2 = filePosition0LengthInBytes + Resources.con_BASE64 + Convert.ToBase64String(helperLink, Base64FormattingOptions.InsertLineBreaks);
+            // The Base64 text is written on one line, so long keys carry no CR/LF inside the
+            // argument.
+            string helperLink2 = filePosition0LengthInBytes + Resources.con_BASE64 + Convert.ToBase64String(helperLink, Base64FormattingOptions.None);
 
             string navServerAddress = Settings.Default.NavServerAddress;
 
@@ -1166,8 +1173,8 @@ public sealed class MainForm : Form
             else
             {
                 // Both branches use the same format and pass the same four values. They differ
-                // only in that the key is URI-escaped here, where its '+', '/', '=' and line
-                // breaks would otherwise reach the command line raw.
+                // only in that the key is URI-escaped here, where its '+', '/' and '=' would
+                // otherwise reach the command line raw.
                 runArguments = Resources.cmd_RuntimeOnlyForNav2016orOlder;
                 var pairs = new object[]
                 {
@@ -1206,9 +1213,9 @@ public sealed class MainForm : Form
             string primaryKey1 = item[Resources.field_PrimaryKey1Text];
             string primaryKey2 = item[Resources.field_PrimaryKey1FieldName];
 
-            // EscapeUriString leaves reserved characters such as '/', '?' and '&' in place. Values
-            // that contain them pass through unchanged.
-            string args = string.Format(Resources.cmd_RuntimeForNav2018orNewer, Uri.EscapeUriString(SqlServer), Uri.EscapeUriString(Company), Uri.EscapeUriString(primaryKey0), Uri.EscapeUriString(primaryKey1), Uri.EscapeUriString(primaryKey2), Uri.EscapeUriString(SqlDatabase));
+            // EscapeDataString also escapes reserved characters such as '/', '?' and '&', so a
+            // value that contains them stays one part of the link.
+            string args = string.Format(Resources.cmd_RuntimeForNav2018orNewer, Uri.EscapeDataString(SqlServer), Uri.EscapeDataString(Company), Uri.EscapeDataString(primaryKey0), Uri.EscapeDataString(primaryKey1), Uri.EscapeDataString(primaryKey2), Uri.EscapeDataString(SqlDatabase));
 
             Process p = new Process();
             if (string.IsNullOrEmpty(tpNavPath))

@@ -60,8 +60,8 @@ sealed class ModifierPicker : UserControl
     public void BeginEdit(IWindowsFormsEditorService edSvc, object @mod)
     {
         this.SetEditorService(edSvc);
-        // Boxes are only ever checked here, never cleared, so boxes checked by an earlier edit on
-        // this reused picker stay checked.
+        // Every box is set from the passed value, so boxes checked by an earlier edit on this
+        // reused picker are cleared.
         this.SetValue((ModifierKeys)@mod);
         ModifierKeys selection = this.GetInitialSelection();
         CheckBox[] array = this.modBtns;
@@ -69,10 +69,7 @@ sealed class ModifierPicker : UserControl
         {
             CheckBox checkBox = array[i];
             ModifierKeys valueOf = (ModifierKeys)checkBox.Tag;
-            if ((selection & valueOf) != global::ModifierKeys.None)
-            {
-                checkBox.Checked = true;
-            }
+            checkBox.Checked = (selection & valueOf) != global::ModifierKeys.None;
         }
     }
 
@@ -87,17 +84,17 @@ sealed class ModifierPicker : UserControl
     }
 
     /// <summary>
-    /// With no box checked, Win is the default selection. Otherwise the checked flags are masked to
-    /// All.
+    /// With no modifier in the passed value, Win is the default selection. Otherwise the passed
+    /// flags are masked to All.
     /// </summary>
     private ModifierKeys GetInitialSelection()
     {
-        if (this.GetSelected() == global::ModifierKeys.None)
+        if (this.key_star == global::ModifierKeys.None)
         {
             return global::ModifierKeys.Win;
         }
-        // Example: if Alt and Shift are checked, the result is Alt|Shift masked by All.
-        return this.GetSelected() & global::ModifierKeys.All;
+        // Example: if the value is Alt|Shift, the result is Alt|Shift masked by All.
+        return this.key_star & global::ModifierKeys.All;
     }
 
     private IWindowsFormsEditorService editorService;
