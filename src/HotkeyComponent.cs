@@ -311,11 +311,11 @@ public sealed partial class HotkeyComponent : System.ComponentModel.Component
             {
                 this.components.Dispose();
             }
-            // Only a managed dispose unregisters explicitly; otherwise the window's finalizer
-            // handles it.
+            // Only a managed dispose unregisters and destroys the window explicitly; otherwise the
+            // window's finalizer handles it.
             if (this.GetWindow() != null)
             {
-                this.GetWindow().Unregister();
+                this.GetWindow().DestroyHandle();
             }
         }
         this.SetWindow(null);

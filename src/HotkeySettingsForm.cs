@@ -128,6 +128,8 @@ public sealed class HotkeySettingsForm : Form
         {
             Launcher.OpenTarget(StringResolver.ResolveString(937077871));
         }
+        // Handled here, so the form does not go on into context-help mode.
+        e.Cancel = true;
     }
 
     protected override void Dispose(bool disposing)

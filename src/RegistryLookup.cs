@@ -31,6 +31,7 @@ public sealed class RegistryLookup
                 valueName = value;
             }
         }
+        myKey.Close();
         return valueName;
     }
     public static string GetBrowserFolder()
@@ -53,16 +54,18 @@ public sealed class RegistryLookup
         RegistryKey keyMySqlWorkbenchBatFile = Registry.ClassesRoot.OpenSubKey("MySQLWorkbenchSQLScript\\shell\\open\\command");
         if (keyMySqlWorkbenchBatFile != null)
         {
-            valueData = keyMySqlWorkbenchBatFile.GetValue(string.Empty).ToString();
+            valueData = keyMySqlWorkbenchBatFile.GetValue(string.Empty, string.Empty).ToString();
+            keyMySqlWorkbenchBatFile.Close();
         }
         if (!string.IsNullOrEmpty(valueData))
         {
             if (valueData.StartsWith("\"") == false)
             {
                 // An unquoted command is cut just after the first ".exe", so "C:\x\app.exe -f %1"
-                // gives "C:\x\app.exe"; a command lacking ".exe" makes Substring throw.
+                // gives "C:\x\app.exe"; a command lacking ".exe" gives no path.
                 int indexOfExe = valueData.ToLower().IndexOf(".exe");
-                valuePath = valueData.Substring(0, indexOfExe + 4);
+                if (-1 != indexOfExe)
+                    valuePath = valueData.Substring(0, indexOfExe + 4);
             }
             else
             {
@@ -90,14 +93,16 @@ public sealed class RegistryLookup
         RegistryKey keyMySQL64Bit = Registry.ClassesRoot.OpenSubKey("MySQLWorkbenchModelScript\\shell\\open\\command");
         if (keyMySQL64Bit != null)
         {
-            valueData = keyMySQL64Bit.GetValue(string.Empty).ToString();
+            valueData = keyMySQL64Bit.GetValue(string.Empty, string.Empty).ToString();
+            keyMySQL64Bit.Close();
         }
         if (string.IsNullOrEmpty(valueData) == true)
         {
             keyMySQL64Bit = Registry.ClassesRoot.OpenSubKey("MySQL.mwb.1\\shell\\Open\\command");
             if (keyMySQL64Bit != null)
             {
-                valueData = keyMySQL64Bit.GetValue(string.Empty).ToString();
+                valueData = keyMySQL64Bit.GetValue(string.Empty, string.Empty).ToString();
+                keyMySQL64Bit.Close();
             }
         }
         if (string.IsNullOrEmpty(valueData) == true)
@@ -105,7 +110,8 @@ public sealed class RegistryLookup
             keyMySQL64Bit = Registry.ClassesRoot.OpenSubKey(StringResolver.ResolveString(937078393));
             if (keyMySQL64Bit != null)
             {
-                valueData = keyMySQL64Bit.GetValue(string.Empty).ToString();
+                valueData = keyMySQL64Bit.GetValue(string.Empty, string.Empty).ToString();
+                keyMySQL64Bit.Close();
             }
         }
         if (string.IsNullOrEmpty(valueData) == true)
@@ -113,7 +119,8 @@ public sealed class RegistryLookup
             keyMySQL64Bit = Registry.ClassesRoot.OpenSubKey(StringResolver.ResolveString(937078414));
             if (keyMySQL64Bit != null)
             {
-                valueData = keyMySQL64Bit.GetValue(string.Empty).ToString();
+                valueData = keyMySQL64Bit.GetValue(string.Empty, string.Empty).ToString();
+                keyMySQL64Bit.Close();
             }
         }
         if (string.IsNullOrEmpty(valueData) == true)

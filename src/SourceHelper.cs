@@ -6,16 +6,20 @@ using System.Windows.Forms;
 public sealed class SourceHelper {
 
     /// <summary>
-    /// Opens a connection with the given properties and closes it again. If LoadServers throws,
-    /// Close is not reached.
+    /// Opens a connection with the given properties and closes it again, also when LoadServers
+    /// throws.
     /// </summary>
     public static List<string> LoadSourceNames( DatabaseProvider provider, ValueMap properties ) {
         var retval = new List<string>();
         provider.SetValues( properties );
         DbConnection connection = provider.CreateConnection();
         connection.Open();
-        ServerMap servers = provider.LoadServers( connection );
-        connection.Close();
+        ServerMap servers;
+        try {
+            servers = provider.LoadServers( connection );
+        } finally {
+            connection.Close();
+        }
 
         foreach (ServerResource server in servers.Values) {
             retval.Add( server.Address() );
