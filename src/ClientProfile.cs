@@ -3,44 +3,34 @@
 /// </summary>
 public sealed class ClientProfile
 {
-    private string name;
-    private string description;
-    private string path;
+    private string serverName;
+    private string databaseName;
     private string company;
-    private string version;
-    private DatabaseSourcePanel.AuthMode connection;
-    private string tag;
+    private string userName;
+    private string password;
+    private DatabaseSourcePanel.AuthMode authMode;
+    private string clientFolder;
     private ClientKind kind;
-    private string notes;
+    private string serverAddress;
 
-    public string GetName()
+    public string GetServerName()
     {
-        return this.name;
+        return this.serverName;
     }
 
-    public void SetName(string value)
+    public void SetServerName(string value)
     {
-        this.name = value;
+        this.serverName = value;
     }
 
-    public string GetDescription()
+    public string GetDatabaseName()
     {
-        return this.description;
+        return this.databaseName;
     }
 
-    public void SetDescription(string value)
+    public void SetDatabaseName(string value)
     {
-        this.description = value;
-    }
-
-    public string GetPath()
-    {
-        return this.path;
-    }
-
-    public void SetPath(string value)
-    {
-        this.path = value;
+        this.databaseName = value;
     }
 
     public string GetCompany()
@@ -53,34 +43,44 @@ public sealed class ClientProfile
         this.company = value;
     }
 
-    public string GetVersion()
+    public string GetUserName()
     {
-        return this.version;
+        return this.userName;
     }
 
-    public void SetVersion(string value)
+    public void SetUserName(string value)
     {
-        this.version = value;
+        this.userName = value;
     }
 
-    public DatabaseSourcePanel.AuthMode GetConnection()
+    public string GetPassword()
     {
-        return this.connection;
+        return this.password;
     }
 
-    public void SetConnection(DatabaseSourcePanel.AuthMode value)
+    public void SetPassword(string value)
     {
-        this.connection = value;
+        this.password = value;
     }
 
-    public string GetTag()
+    public DatabaseSourcePanel.AuthMode GetAuthMode()
     {
-        return this.tag;
+        return this.authMode;
     }
 
-    public void SetTag(string value)
+    public void SetAuthMode(DatabaseSourcePanel.AuthMode value)
     {
-        this.tag = value;
+        this.authMode = value;
+    }
+
+    public string GetClientFolder()
+    {
+        return this.clientFolder;
+    }
+
+    public void SetClientFolder(string value)
+    {
+        this.clientFolder = value;
     }
 
     public ClientKind GetKind()
@@ -93,14 +93,14 @@ public sealed class ClientProfile
         this.kind = value;
     }
 
-    public string GetNotes()
+    public string GetServerAddress()
     {
-        return this.notes;
+        return this.serverAddress;
     }
 
-    public void SetNotes(string value)
+    public void SetServerAddress(string value)
     {
-        this.notes = value;
+        this.serverAddress = value;
     }
 
     /// <summary>

@@ -62,31 +62,29 @@ public sealed class ConnectionDialog : Form
         {
             return;
         }
-        // The user name and password of the connection are kept in the profile's company and
-        // version members, as MainForm stores them.
-        this.databaseSource.SetServerName(this.currentSettings.GetName());
-        this.databaseSource.SetDatabaseName(this.currentSettings.GetDescription());
-        this.databaseSource.SetAuthMode(this.currentSettings.GetConnection());
-        this.databaseSource.SetUserName(this.currentSettings.GetCompany());
-        this.databaseSource.SetPassword(this.currentSettings.GetVersion());
-        this.clientFolderTextBox.Text = this.currentSettings.GetTag();
+        this.databaseSource.SetServerName(this.currentSettings.GetServerName());
+        this.databaseSource.SetDatabaseName(this.currentSettings.GetDatabaseName());
+        this.databaseSource.SetAuthMode(this.currentSettings.GetAuthMode());
+        this.databaseSource.SetUserName(this.currentSettings.GetUserName());
+        this.databaseSource.SetPassword(this.currentSettings.GetPassword());
+        this.clientFolderTextBox.Text = this.currentSettings.GetClientFolder();
         this.clientKindComboBox.SelectedItem = this.currentSettings.GetKind();
-        this.serverAddressTextBox.Text = this.currentSettings.GetNotes();
-        this.companyTextBox.Text = this.currentSettings.GetPath();
+        this.serverAddressTextBox.Text = this.currentSettings.GetServerAddress();
+        this.companyTextBox.Text = this.currentSettings.GetCompany();
     }
 
     private void okButton_Click(object sender, EventArgs e)
     {
         ClientProfile profile = new ClientProfile();
-        profile.SetName(this.databaseSource.ServerName());
-        profile.SetDescription(this.databaseSource.DatabaseName());
-        profile.SetConnection(this.databaseSource.GetAuthMode());
-        profile.SetCompany(this.databaseSource.UserName());
-        profile.SetVersion(this.databaseSource.Password());
-        profile.SetTag(this.clientFolderTextBox.Text);
+        profile.SetServerName(this.databaseSource.ServerName());
+        profile.SetDatabaseName(this.databaseSource.DatabaseName());
+        profile.SetAuthMode(this.databaseSource.GetAuthMode());
+        profile.SetUserName(this.databaseSource.UserName());
+        profile.SetPassword(this.databaseSource.Password());
+        profile.SetClientFolder(this.clientFolderTextBox.Text);
         profile.SetKind((ClientProfile.ClientKind)this.clientKindComboBox.SelectedItem);
-        profile.SetNotes(this.serverAddressTextBox.Text);
-        profile.SetPath(this.companyTextBox.Text);
+        profile.SetServerAddress(this.serverAddressTextBox.Text);
+        profile.SetCompany(this.companyTextBox.Text);
         this.currentSettings = profile;
         this.cancelled = false;
         this.Close();

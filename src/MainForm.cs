@@ -311,17 +311,17 @@ public sealed class MainForm : Form
 
         // Set Options
         ClientProfile sqlAdvOptions = new ClientProfile();
-        sqlAdvOptions.SetName(Settings.Default.SqlServer);
-        sqlAdvOptions.SetDescription(Settings.Default.SqlDatabase);
+        sqlAdvOptions.SetServerName(Settings.Default.SqlServer);
+        sqlAdvOptions.SetDatabaseName(Settings.Default.SqlDatabase);
         // Each profile member is read back by its matching getter below, with the same setting on
         // both sides. The pairs must stay symmetric or values land in the wrong setting.
-        sqlAdvOptions.SetConnection(Settings.Default.SqlAuthenticationType.ToLower() == Resources.settings_use_integrated_security ? DatabaseSourcePanel.AuthMode.Windows : DatabaseSourcePanel.AuthMode.Server);
-        sqlAdvOptions.SetTag(Settings.Default.NavClientFolder);
+        sqlAdvOptions.SetAuthMode(Settings.Default.SqlAuthenticationType.ToLower() == Resources.settings_use_integrated_security ? DatabaseSourcePanel.AuthMode.Windows : DatabaseSourcePanel.AuthMode.Server);
+        sqlAdvOptions.SetClientFolder(Settings.Default.NavClientFolder);
         sqlAdvOptions.SetKind(Settings.Default.NavClientType.ToUpper() != Resources.bool_ClientType_traditional ? ClientProfile.ClientKind.RTC : ClientProfile.ClientKind.Classic);
-        sqlAdvOptions.SetNotes(Settings.Default.NavServerAddress);
-        sqlAdvOptions.SetCompany(Settings.Default.SqlUserName);
-        sqlAdvOptions.SetVersion(Settings.Default.SqlPassword);
-        sqlAdvOptions.SetPath(Settings.Default.Company);
+        sqlAdvOptions.SetServerAddress(Settings.Default.NavServerAddress);
+        sqlAdvOptions.SetUserName(Settings.Default.SqlUserName);
+        sqlAdvOptions.SetPassword(Settings.Default.SqlPassword);
+        sqlAdvOptions.SetCompany(Settings.Default.Company);
         frmConfig.CurrentSettings = sqlAdvOptions;
 
         frmConfig.ShowDialog(this);
@@ -335,17 +335,17 @@ public sealed class MainForm : Form
             lvwSearch.Clear();
 
             sqlAdvOptions = frmConfig.CurrentSettings;
-            Settings.Default.SqlServer = sqlAdvOptions.GetName();
-            Settings.Default.SqlDatabase = sqlAdvOptions.GetDescription();
-            Settings.Default.SqlAuthenticationType = sqlAdvOptions.GetConnection().ToString();
+            Settings.Default.SqlServer = sqlAdvOptions.GetServerName();
+            Settings.Default.SqlDatabase = sqlAdvOptions.GetDatabaseName();
+            Settings.Default.SqlAuthenticationType = sqlAdvOptions.GetAuthMode().ToString();
 
-            Settings.Default.SqlUserName = sqlAdvOptions.GetCompany();
-            Settings.Default.SqlPassword = sqlAdvOptions.GetVersion();
-            Settings.Default.NavClientFolder = sqlAdvOptions.GetTag();
-            Settings.Default.Company = sqlAdvOptions.GetPath();
+            Settings.Default.SqlUserName = sqlAdvOptions.GetUserName();
+            Settings.Default.SqlPassword = sqlAdvOptions.GetPassword();
+            Settings.Default.NavClientFolder = sqlAdvOptions.GetClientFolder();
+            Settings.Default.Company = sqlAdvOptions.GetCompany();
 
             Settings.Default.NavClientType = sqlAdvOptions.GetKind().ToString();
-            Settings.Default.NavServerAddress = sqlAdvOptions.GetNotes();
+            Settings.Default.NavServerAddress = sqlAdvOptions.GetServerAddress();
 
             SettingsFileStore.SaveSettings();
             UpdateCompanyLabel();
