@@ -28,16 +28,16 @@ public sealed class MainForm : Form
     private ListView lvwSearch;
     private StatusStrip statusStrip1;
     private ToolStripStatusLabel tsResultCount;
-    private PictureBox pbTrack;
+    private PictureBox pbLogo;
     private ComboBox cboSearchFields;
     private Label lbNavTable;
     private Label lbSearch;
+    private Button OpenButton;
     private Button CloseButton;
-    private Button SetupButton;
-    private HotkeyComponent major_key;
+    private HotkeyComponent globalHotkey;
     private MenuStrip menuStrip1;
     private ToolStripMenuItem MenuApp;
-    private ToolStripSeparator MenuConfigureNavFinder;
+    private ToolStripSeparator menuAppSeparator;
     private ToolStripMenuItem exitToolStripMenuItem;
     private ToolStripMenuItem MenuSettings;
     private ToolStripMenuItem MenuHelp;
@@ -71,7 +71,7 @@ public sealed class MainForm : Form
         {
             // Connection failures add a hint and open the connection dialog. Other errors are only
             // shown.
-            SearchdRecords();
+            SearchRecords();
         }
         catch (DatabaseConnectionException ex)
         {
@@ -197,7 +197,7 @@ public sealed class MainForm : Form
         return thisstring;
     }
 
-    private void major_key_Pressed(object sender, EventArgs e)
+    private void globalHotkey_Pressed(object sender, EventArgs e)
     {
         ShowNavFinder();
     }
@@ -269,11 +269,11 @@ public sealed class MainForm : Form
         HotkeyConfig hotkey = GetSettingsHotkey();
         // Clearing first keeps a re-registration of the same combination from colliding with this
         // window's own earlier registration.
-        major_key.SetHotkey(global::ModifierKeys.None, Keys.None); //remove existing hotkey
+        globalHotkey.SetHotkey(global::ModifierKeys.None, Keys.None); //remove existing hotkey
 
         try
         {
-            major_key.SetHotkey(hotkey.GetModifiers(), hotkey.Key);
+            globalHotkey.SetHotkey(hotkey.GetModifiers(), hotkey.Key);
         }
         catch (Win32Exception hotkeyRegistrationEx)
         {
@@ -386,7 +386,7 @@ public sealed class MainForm : Form
         SettingsFileStore.SaveSettings();
     }
 
-    private void NavFinderForm_MouseDoubleClick(object sender, MouseEventArgs e)
+    private void notifyIcon1_MouseDoubleClick(object sender, MouseEventArgs e)
     {
         ShowNavFinder();
     }
@@ -448,7 +448,7 @@ public sealed class MainForm : Form
         if (!Visible || !ShowInTaskbar)
             ShowWindow();
 
-        major_key.ApplyWindowOrder(this.Handle);
+        globalHotkey.ApplyWindowOrder(this.Handle);
 
         cboQuery.Focus();
     }
@@ -469,14 +469,14 @@ public sealed class MainForm : Form
     }
 
     /// <summary>
-    /// SetupButton is also the CancelButton, so Esc hides the window as well.
+    /// CloseButton is also the CancelButton, so Esc hides the window as well.
     /// </summary>
-    private void SetupButton_Click(object sender, EventArgs e)
+    private void CloseButton_Click(object sender, EventArgs e)
     {
         HideWindow();
     }
 
-    private void CloseButton_Click(object sender, EventArgs e)
+    private void OpenButton_Click(object sender, EventArgs e)
     {
         SearchNavRecord();
     }
@@ -502,7 +502,7 @@ public sealed class MainForm : Form
 
     private void lvwSearch_Enter(object sender, EventArgs e)
     {
-        AcceptButton = CloseButton;
+        AcceptButton = OpenButton;
     }
     #endregion
 
@@ -666,18 +666,16 @@ public sealed class MainForm : Form
         }
     }
 
-    public string ToLikePattern(string artistToEscape)
+    public string ToLikePattern(string str)
     {
-        string str = artistToEscape;
         // The user wildcards * and ? become the SQL LIKE wildcards % and _, so a?c* becomes a_c%.
         str = str.Replace('*', '%');
         str = str.Replace('?', '_');
         return str;
     }
 
-    private string EscapeForNameOfScheme(string artistToEscape)
+    private string EscapeForTableName(string str)
     {
-        string str = artistToEscape;
         str = str.Replace('.', '_');
         str = str.Replace('/', '_');
         str = str.Replace('"', '_');
@@ -686,9 +684,8 @@ public sealed class MainForm : Form
         return str;
     }
 
-    private string EscapeForResourceId(string artistToEscape)
+    private string EscapeForResourceId(string str)
     {
-        string str = artistToEscape;
         str = str.Replace('.', '_');
         // Quotes, slashes, backslashes and dots become underscores before URI escaping, so O'Brien
         // becomes O_Brien.
@@ -699,18 +696,18 @@ public sealed class MainForm : Form
         return str;
     }
 
-    private bool IsClientNAV2009OrPrior()
+    private bool IsRoleTailoredClient()
     {
         return (Settings.Default.NavClientType.ToUpper() != Resources.bool_ClientType_traditional);
     }
 
-    private void SearchdRecords()
+    private void SearchRecords()
     {
         const int MaxRows = 10;
         ImageList imgList = new ImageList();
 
         int i = 0;
-        bool isNav2015 = IsClientNAV2009OrPrior();
+        bool isRoleTailoredClient = IsRoleTailoredClient();
         try
         {
             #region Add images that represent the NAV tables to the image list
@@ -768,12 +765,12 @@ public sealed class MainForm : Form
                     throw new DatabaseConnectionException(string.Format(Resources.msg_Difference, ex.Message));
                 }
 
-                XmlConfig track = (XmlConfig)cboSearchFields.SelectedItem;
-                track.Load();
-                string qry = track.Value;
+                XmlConfig query = (XmlConfig)cboSearchFields.SelectedItem;
+                query.Load();
+                string qry = query.Value;
                 // Dots, slashes, backslashes and quotes in the company name become underscores
                 // before it is placed into the SQL text, so "A.B/C'D" becomes A_B_C_D.
-                qry = qry.Replace(Resources.bare_Company, EscapeForNameOfScheme(Settings.Default.Company));
+                qry = qry.Replace(Resources.bare_Company, EscapeForTableName(Settings.Default.Company));
                 qry = qry.Replace(Resources.replacement_FreeText, Resources.replacement_FreeTextValue);
 
                 SqlDataReader dr = null;
@@ -853,7 +850,7 @@ public sealed class MainForm : Form
                 // Required columns are checked once before reading, because the per-row dr[name]
                 // lookups throw IndexOutOfRangeException on a missing name.
                 List<string> missingFields = new List<string>();
-                if (isNav2015)
+                if (isRoleTailoredClient)
                 {
                     if (!HasColumn(dr, Resources.field_No_))
                         missingFields.Add(Resources.field_No_);
@@ -933,7 +930,7 @@ public sealed class MainForm : Form
 
                     //Cache the primarykey for this item
                     Dictionary<string, string> dicRow = new Dictionary<string, string>();
-                    if (isNav2015)
+                    if (isRoleTailoredClient)
                     {
                         dicRow.Add(Resources.con_NoColumn, dr[Resources.field_No_].ToString());
                         // Stops at the first missing FldN column. With Fld1, Fld2 and Fld4 only
@@ -1016,13 +1013,13 @@ public sealed class MainForm : Form
         string SqlDatabase = Settings.Default.SqlDatabase;
         // lastSearchKeys holds one entry per list item, added in the same order. The selected
         // index therefore addresses the cache directly, as long as both are rebuilt only in
-        // SearchdRecords.
+        // SearchRecords.
         Dictionary<string, string> item = lastSearchKeys[lvwSearch.SelectedIndices[0]];
 
         // True whenever the stored client type is not the traditional one. This branch needs the
-        // No, Fld and field-name keys cached by the matching branch of SearchdRecords.
-        bool isNav2015 = IsClientNAV2009OrPrior();
-        if (isNav2015)
+        // No, Fld and field-name keys cached by the matching branch of SearchRecords.
+        bool isRoleTailoredClient = IsRoleTailoredClient();
+        if (isRoleTailoredClient)
         {
             string recordNo = item[Resources.con_NoColumn];
             string recordLink = item[Resources.con_NoFieldName];
@@ -1044,15 +1041,15 @@ public sealed class MainForm : Form
             FileVersionInfo myFileVersionInfo = FileVersionInfo.GetVersionInfo(tpNavPath);
             int majorPart = myFileVersionInfo.FileMajorPart;
 
-            long nRecoredNo = 0;
+            long recordNumber = 0;
             // A record number that does not parse as a long throws instead of building a key.
-            if (!long.TryParse(recordNo, out nRecoredNo))
+            if (!long.TryParse(recordNo, out recordNumber))
                 throw new Exception(Resources.msg_cannotParseRecordNo);
 
             // Only the low four bytes of the 8-byte long are copied, in the machine's byte order.
             // On x86 and x64 a record number of 5 starts the buffer with 05 00 00 00, and values
             // above the 32-bit range lose their high bytes.
-            byte[] recordNoBytes = BitConverter.GetBytes(nRecoredNo);
+            byte[] recordNoBytes = BitConverter.GetBytes(recordNumber);
             byte[] helperLink = new byte[1000];
 
             helperLink[0] = recordNoBytes[0];
@@ -1062,13 +1059,13 @@ public sealed class MainForm : Form
 
             int ci = 4;
             // Fields are read as Fld1, Fld2 and so on, stopping at the first missing number. The
-            // order must match the order in which SearchdRecords cached them.
+            // order must match the order in which SearchRecords cached them.
             for (int i = 1; item.ContainsKey(string.Format(Resources.con_FldColumn, i)); i++)
             {
                 string fldValue = item[string.Format(Resources.con_FldColumn, i)];
                 // Each cached value is a one-character type code followed by the value. An empty
                 // value throws here, because Substring(1) needs at least one character.
-                String typeChar = fldValue.Substring(1);
+                String valueText = fldValue.Substring(1);
                 int j = 0;
                 string typeCode = fldValue[0].ToString().ToUpper();
                 if (typeCode == Resources.val_charCode_text)
@@ -1078,15 +1075,15 @@ public sealed class MainForm : Form
                     // picks the text encoding and the two marker bytes that precede it.
                     if (majorPart < 7)//nav2016 or older
                     {
-                        helperLink[ci++] = (byte)0;
-                        helperLink[ci++] = (byte)137;
-                        valueBytes1 = System.Text.Encoding.ASCII.GetBytes(typeChar);
+                        helperLink[ci++] = 0;
+                        helperLink[ci++] = 137;
+                        valueBytes1 = System.Text.Encoding.ASCII.GetBytes(valueText);
                     }
                     else//nav2017 or newer
                     {
-                        helperLink[ci++] = (byte)2;
-                        helperLink[ci++] = (byte)123;
-                        valueBytes1 = System.Text.Encoding.Unicode.GetBytes(typeChar);
+                        helperLink[ci++] = 2;
+                        helperLink[ci++] = 123;
+                        valueBytes1 = System.Text.Encoding.Unicode.GetBytes(valueText);
                         // UTF-16LE ends each character with its high byte. Dropping the last byte
                         // turns "AB" (41 00 42 00) into 41 00 42, three bytes.
                         if (valueBytes1.Length > 0)
@@ -1096,7 +1093,7 @@ public sealed class MainForm : Form
                     // The length byte holds the character count when the rx_AnyNumbersInTheString
                     // pattern matches, otherwise 255. The cast wraps lengths over 255, so 300
                     // becomes 44.
-                    helperLink[ci++] = IsThereAnyNumbersBetween(typeChar) ? (byte)typeChar.Length : (byte)255;
+                    helperLink[ci++] = IsThereAnyNumbersBetween(valueText) ? (byte)valueText.Length : (byte)255;
                     for (j = 0; j < valueBytes1.Length; j++)
                     {
                         helperLink[j + ci] = valueBytes1[j];
@@ -1107,9 +1104,9 @@ public sealed class MainForm : Form
                 {
                     // int.Parse throws FormatException on a non-numeric value. The value 10 is
                     // written as 0A 00 00 00 on x86 and x64.
-                    int intValue = int.Parse(typeChar);
-                    helperLink[ci++] = (byte)0;
-                    helperLink[ci++] = (byte)139;
+                    int intValue = int.Parse(valueText);
+                    helperLink[ci++] = 0;
+                    helperLink[ci++] = 139;
                     byte[] valueBytes2 = BitConverter.GetBytes(intValue);
                     for (j = 0; j < 4; j++)
                     {
@@ -1119,9 +1116,9 @@ public sealed class MainForm : Form
                 }
                 else if (typeCode == Resources.val_charCode_num)
                 {
-                    int decimalValue = int.Parse(typeChar);
-                    helperLink[ci++] = (byte)0;
-                    helperLink[ci++] = (byte)123;
+                    int decimalValue = int.Parse(valueText);
+                    helperLink[ci++] = 0;
+                    helperLink[ci++] = 123;
                     byte[] valueBytes3 = BitConverter.GetBytes(decimalValue);
                     for (j = 0; j < 4; j++)
                     {
@@ -1252,16 +1249,16 @@ public sealed class MainForm : Form
         this.lvwSearch = new ListView();
         this.statusStrip1 = new StatusStrip();
         this.tsResultCount = new ToolStripStatusLabel();
-        this.pbTrack = new PictureBox();
+        this.pbLogo = new PictureBox();
         this.cboSearchFields = new ComboBox();
         this.lbNavTable = new Label();
         this.lbSearch = new Label();
+        this.OpenButton = new Button();
         this.CloseButton = new Button();
-        this.SetupButton = new Button();
         this.menuStrip1 = new MenuStrip();
         this.MenuApp = new ToolStripMenuItem();
         this.ConfigureDBContextMenuItem = new ToolStripMenuItem();
-        this.MenuConfigureNavFinder = new ToolStripSeparator();
+        this.menuAppSeparator = new ToolStripSeparator();
         this.exitToolStripMenuItem = new ToolStripMenuItem();
         this.MenuSettings = new ToolStripMenuItem();
         this.SetHotkeyToolStripMenuItem = new ToolStripMenuItem();
@@ -1274,11 +1271,11 @@ public sealed class MainForm : Form
         this.exitMenuAppToolStripMenuItem = new ToolStripMenuItem();
         this.notifyIcon1 = new NotifyIcon(this.components);
         this.toolTip1 = new ToolTip(this.components);
-        this.major_key = new HotkeyComponent(this.components);
+        this.globalHotkey = new HotkeyComponent(this.components);
         this.lblCompany = new Label();
         this.lnkCommunitySite = new LinkLabel();
         this.statusStrip1.SuspendLayout();
-        ((ISupportInitialize)(this.pbTrack)).BeginInit();
+        ((ISupportInitialize)(this.pbLogo)).BeginInit();
         this.menuStrip1.SuspendLayout();
         this.notifyContextMenu.SuspendLayout();
         this.SuspendLayout();
@@ -1344,13 +1341,13 @@ public sealed class MainForm : Form
         this.tsResultCount.Name = Resources.nfrm_lblResultCount;
         this.tsResultCount.Size = new System.Drawing.Size(0, 17);
 
-        this.pbTrack.Image = ((Image)(resources.GetObject(Resources.img_Navfinder_Logo)));
-        this.pbTrack.Location = new System.Drawing.Point(12, 62);
-        this.pbTrack.Name = Resources.img_pbTrack;
-        this.pbTrack.Size = new System.Drawing.Size(64, 64);
-        this.pbTrack.SizeMode = PictureBoxSizeMode.AutoSize;
-        this.pbTrack.TabIndex = 6;
-        this.pbTrack.TabStop = false;
+        this.pbLogo.Image = ((Image)(resources.GetObject(Resources.img_Navfinder_Logo)));
+        this.pbLogo.Location = new System.Drawing.Point(12, 62);
+        this.pbLogo.Name = Resources.img_pbTrack;
+        this.pbLogo.Size = new System.Drawing.Size(64, 64);
+        this.pbLogo.SizeMode = PictureBoxSizeMode.AutoSize;
+        this.pbLogo.TabIndex = 6;
+        this.pbLogo.TabStop = false;
 
         this.cboSearchFields.DropDownStyle = ComboBoxStyle.DropDownList;
         this.cboSearchFields.FormattingEnabled = true;
@@ -1376,24 +1373,24 @@ public sealed class MainForm : Form
         this.lbSearch.TabIndex = 7;
         this.lbSearch.Text = Resources.con_titleRecent;
 
+        this.OpenButton.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
+        this.OpenButton.Location = new System.Drawing.Point(553, 440);
+        this.OpenButton.Name = Resources.pbCloseButton;
+        this.OpenButton.Size = new System.Drawing.Size(102, 37);
+        this.OpenButton.TabIndex = 9;
+        this.OpenButton.Text = Resources.lbl_Open;
+        this.OpenButton.UseVisualStyleBackColor = true;
+        this.OpenButton.Click += new EventHandler(this.OpenButton_Click);
+
         this.CloseButton.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
-        this.CloseButton.Location = new System.Drawing.Point(553, 440);
-        this.CloseButton.Name = Resources.pbCloseButton;
+        this.CloseButton.DialogResult = DialogResult.Cancel;
+        this.CloseButton.Location = new System.Drawing.Point(661, 440);
+        this.CloseButton.Name = Resources.nfrm_ofd_btnCheck;
         this.CloseButton.Size = new System.Drawing.Size(102, 37);
-        this.CloseButton.TabIndex = 9;
-        this.CloseButton.Text = Resources.lbl_Open;
+        this.CloseButton.TabIndex = 10;
+        this.CloseButton.Text = Resources.lbl_Setup;
         this.CloseButton.UseVisualStyleBackColor = true;
         this.CloseButton.Click += new EventHandler(this.CloseButton_Click);
-
-        this.SetupButton.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
-        this.SetupButton.DialogResult = DialogResult.Cancel;
-        this.SetupButton.Location = new System.Drawing.Point(661, 440);
-        this.SetupButton.Name = Resources.nfrm_ofd_btnCheck;
-        this.SetupButton.Size = new System.Drawing.Size(102, 37);
-        this.SetupButton.TabIndex = 10;
-        this.SetupButton.Text = Resources.lbl_Setup;
-        this.SetupButton.UseVisualStyleBackColor = true;
-        this.SetupButton.Click += new EventHandler(this.SetupButton_Click);
 
         this.menuStrip1.Items.AddRange(new ToolStripItem[] {
         this.MenuApp,
@@ -1407,7 +1404,7 @@ public sealed class MainForm : Form
 
         this.MenuApp.DropDownItems.AddRange(new ToolStripItem[] {
         this.ConfigureDBContextMenuItem,
-        this.MenuConfigureNavFinder,
+        this.menuAppSeparator,
         this.exitToolStripMenuItem});
         this.MenuApp.Name = Resources.pw_MenuStrip;
         this.MenuApp.Size = new System.Drawing.Size(37, 20);
@@ -1418,8 +1415,8 @@ public sealed class MainForm : Form
         this.ConfigureDBContextMenuItem.Text = Resources.lbl_SelectDb;
         this.ConfigureDBContextMenuItem.Click += new EventHandler(this.ConfigureDBContextMenuItem_Click);
 
-        this.MenuConfigureNavFinder.Name = Resources.con_MenuShowNavFinderService;
-        this.MenuConfigureNavFinder.Size = new System.Drawing.Size(160, 6);
+        this.menuAppSeparator.Name = Resources.con_MenuShowNavFinderService;
+        this.menuAppSeparator.Size = new System.Drawing.Size(160, 6);
 
         this.exitToolStripMenuItem.Name = Resources.con_pw_ExitMenuStripService;
         this.exitToolStripMenuItem.Size = new System.Drawing.Size(163, 22);
@@ -1480,14 +1477,14 @@ public sealed class MainForm : Form
         this.notifyIcon1.Text = Resources.msg_notify;
         this.notifyIcon1.Visible = true;
         this.notifyIcon1.BalloonTipClicked += new EventHandler(this.notifyIcon1_BalloonTipClicked);
-        this.notifyIcon1.MouseDoubleClick += new MouseEventHandler(this.NavFinderForm_MouseDoubleClick);
+        this.notifyIcon1.MouseDoubleClick += new MouseEventHandler(this.notifyIcon1_MouseDoubleClick);
 
         this.toolTip1.ToolTipIcon = ToolTipIcon.Info;
         this.toolTip1.ToolTipTitle = Resources.msg_Hints;
 
-        this.major_key.SetKey(Keys.None);
-        this.major_key.SetModifiers(global::ModifierKeys.None);
-        this.major_key.AddHotkeyPressed(new EventHandler(this.major_key_Pressed));
+        this.globalHotkey.SetKey(Keys.None);
+        this.globalHotkey.SetModifiers(global::ModifierKeys.None);
+        this.globalHotkey.AddHotkeyPressed(new EventHandler(this.globalHotkey_Pressed));
 
         this.lblCompany.AutoSize = true;
         this.lblCompany.Enabled = false;
@@ -1509,20 +1506,20 @@ public sealed class MainForm : Form
         this.lnkCommunitySite.Text = Resources.lbl_NavFinderCommunity;
         this.lnkCommunitySite.LinkClicked += new LinkLabelLinkClickedEventHandler(this.lnkCommunitySite_LinkClicked);
 
-        this.AcceptButton = this.CloseButton;
+        this.AcceptButton = this.OpenButton;
         this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
         this.AutoScaleMode = AutoScaleMode.Font;
         this.BackColor = SystemColors.Window;
-        this.CancelButton = this.SetupButton;
+        this.CancelButton = this.CloseButton;
         this.ClientSize = new System.Drawing.Size(775, 513);
         this.Controls.Add(this.lnkCommunitySite);
         this.Controls.Add(this.lblCompany);
-        this.Controls.Add(this.SetupButton);
         this.Controls.Add(this.CloseButton);
+        this.Controls.Add(this.OpenButton);
         this.Controls.Add(this.lbSearch);
         this.Controls.Add(this.lbNavTable);
         this.Controls.Add(this.cboSearchFields);
-        this.Controls.Add(this.pbTrack);
+        this.Controls.Add(this.pbLogo);
         this.Controls.Add(this.statusStrip1);
         this.Controls.Add(this.menuStrip1);
         this.Controls.Add(this.lvwSearch);
@@ -1543,7 +1540,7 @@ public sealed class MainForm : Form
 
         this.statusStrip1.ResumeLayout(false);
         this.statusStrip1.PerformLayout();
-        ((ISupportInitialize)(this.pbTrack)).EndInit();
+        ((ISupportInitialize)(this.pbLogo)).EndInit();
         this.menuStrip1.ResumeLayout(false);
         this.menuStrip1.PerformLayout();
         this.notifyContextMenu.ResumeLayout(false);
