@@ -32,9 +32,9 @@ public sealed partial class HotkeyComponent : System.ComponentModel.Component
         /// The window routes hotkey messages back to the owning component, so it must be attached
         /// to its owner on creation.
         /// </summary>
-        public HotkeyWindow(HotkeyComponent p)
+        public HotkeyWindow(HotkeyComponent owner)
         {
-            this.AttachOwner(p);
+            this.AttachOwner(owner);
         }
 
         /// <summary>
@@ -266,7 +266,7 @@ public sealed partial class HotkeyComponent : System.ComponentModel.Component
     /// Shows the specified window and brings it to the foreground.
     /// </summary>
     /// <param name="windowHandle">Handle of the window to bring to the foreground.</param>
-    public void ApplyWindowOrder(IntPtr windowHandle)
+    public void BringWindowToFront(IntPtr windowHandle)
     {
         IntPtr foregroundWindow = NativeMethods.GetForegroundWindow();
         // The thread owning the current foreground window is needed to attach input queues below.

@@ -24,7 +24,7 @@ public sealed class HotkeySettingsForm : Form
     private Button cancelButton;
     private Label descriptionLabel;
     private HotkeyConfig settings;
-    private bool isLoading;
+    private bool cancelled;
 
     // Methods
     public HotkeySettingsForm()
@@ -44,15 +44,15 @@ public sealed class HotkeySettingsForm : Form
         }
     }
 
-    public bool IsLoading
+    public bool Cancelled
     {
         get
         {
-            return this.isLoading;
+            return this.cancelled;
         }
         set
         {
-            this.isLoading = value;
+            this.cancelled = value;
         }
     }
 
@@ -89,15 +89,15 @@ public sealed class HotkeySettingsForm : Form
         this.Settings.Shift = this.shiftCheckBox.Checked;
         this.Settings.Win = this.winCheckBox.Checked;
         this.Settings.Key = this.selectedKey;
-        // IsLoading is set true on Load and false only on OK; after a close, false means the user
+        // Cancelled is set true on Load and false only on OK; after a close, false means the user
         // confirmed.
-        this.IsLoading = false;
+        this.Cancelled = false;
         this.Close();
     }
 
     private void HotkeySettingsForm_Load(object sender, EventArgs e)
     {
-        this.IsLoading = true;
+        this.Cancelled = true;
         this.LoadSettings();
     }
 

@@ -245,7 +245,7 @@ public sealed class MainForm : Form
         hotkeyEditForm.Settings = hotkey;
 
         hotkeyEditForm.ShowDialog();
-        if (!hotkeyEditForm.IsLoading)
+        if (!hotkeyEditForm.Cancelled)
         {
             // The key is stored by its Keys name, and the modifiers as separate flags.
             Settings.Default.Hotkey = hotkeyEditForm.Settings.Key.ToString();
@@ -448,7 +448,7 @@ public sealed class MainForm : Form
         if (!Visible || !ShowInTaskbar)
             ShowWindow();
 
-        globalHotkey.ApplyWindowOrder(this.Handle);
+        globalHotkey.BringWindowToFront(this.Handle);
 
         cboQuery.Focus();
     }

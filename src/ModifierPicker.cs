@@ -13,7 +13,7 @@ sealed class ModifierPicker : UserControl
     {
         // Combines the Tag flags of every checked box; with nothing checked the result is None.
         ModifierKeys keys = global::ModifierKeys.None;
-        foreach (CheckBox checkBox in this.modBtns)
+        foreach (CheckBox checkBox in this.checkBoxes)
         {
             if (checkBox.Checked)
             {
@@ -23,14 +23,14 @@ sealed class ModifierPicker : UserControl
         return keys;
     }
 
-    CheckBox[] modBtns;
+    CheckBox[] checkBoxes;
 
     private System.ComponentModel.IContainer components;
     private TableLayoutPanel tableLayoutPanel;
     private CheckBox check_winkey;
     private Label labelCaption;
     private CheckBox check_alt;
-    private CheckBox check_contrl;
+    private CheckBox check_control;
     private CheckBox check_shift;
 
     /// <summary>
@@ -43,12 +43,12 @@ sealed class ModifierPicker : UserControl
         // pairing, so the tags must match the boxes.
         CheckBox[] checkBoxes = new CheckBox[4];
         checkBoxes[0] = this.check_alt;
-        checkBoxes[1] = this.check_contrl;
+        checkBoxes[1] = this.check_control;
         checkBoxes[2] = this.check_shift;
         checkBoxes[3] = this.check_winkey;
-        this.modBtns = checkBoxes;
+        this.checkBoxes = checkBoxes;
         this.check_alt.Tag = global::ModifierKeys.Alt;
-        this.check_contrl.Tag = global::ModifierKeys.Control;
+        this.check_control.Tag = global::ModifierKeys.Control;
         this.check_shift.Tag = global::ModifierKeys.Shift;
         this.check_winkey.Tag = global::ModifierKeys.Win;
     }
@@ -56,20 +56,18 @@ sealed class ModifierPicker : UserControl
     /// <summary>
     /// Prepares the control for editing and sets the check boxes.
     /// </summary>
-    /// <param name="edSvc">Instance of IWindowsFormsEditorService which this user control is being called upon.</param><param name="mod">Instance of current value containing modifier keys states.</param>
-    public void BeginEdit(IWindowsFormsEditorService edSvc, object @mod)
+    /// <param name="edSvc">Instance of IWindowsFormsEditorService which this user control is being called upon.</param><param name="value">Instance of current value containing modifier keys states.</param>
+    public void BeginEdit(IWindowsFormsEditorService edSvc, object value)
     {
         this.SetEditorService(edSvc);
         // Every box is set from the passed value, so boxes checked by an earlier edit on this
         // reused picker are cleared.
-        this.SetValue((ModifierKeys)@mod);
+        this.SetValue((ModifierKeys)value);
         ModifierKeys selection = this.GetInitialSelection();
-        CheckBox[] array = this.modBtns;
-        for (int i = 0; i < array.Length; i++)
+        foreach (CheckBox checkBox in this.checkBoxes)
         {
-            CheckBox checkBox = array[i];
-            ModifierKeys valueOf = (ModifierKeys)checkBox.Tag;
-            checkBox.Checked = (selection & valueOf) != global::ModifierKeys.None;
+            ModifierKeys flag = (ModifierKeys)checkBox.Tag;
+            checkBox.Checked = (selection & flag) != global::ModifierKeys.None;
         }
     }
 
@@ -89,12 +87,12 @@ sealed class ModifierPicker : UserControl
     /// </summary>
     private ModifierKeys GetInitialSelection()
     {
-        if (this.key_star == global::ModifierKeys.None)
+        if (this.editValue == global::ModifierKeys.None)
         {
             return global::ModifierKeys.Win;
         }
         // Example: if the value is Alt|Shift, the result is Alt|Shift masked by All.
-        return this.key_star & global::ModifierKeys.All;
+        return this.editValue & global::ModifierKeys.All;
     }
 
     private IWindowsFormsEditorService editorService;
@@ -111,10 +109,10 @@ sealed class ModifierPicker : UserControl
 
     private void SetValue(ModifierKeys value)
     {
-        this.key_star = value;
+        this.editValue = value;
     }
 
-    private ModifierKeys key_star;
+    private ModifierKeys editValue;
 
     #region Base class overrides
     protected override void Dispose(bool disposing)
@@ -131,7 +129,7 @@ sealed class ModifierPicker : UserControl
         this.tableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
         this.labelCaption = new System.Windows.Forms.Label();
         this.check_alt = new System.Windows.Forms.CheckBox();
-        this.check_contrl = new System.Windows.Forms.CheckBox();
+        this.check_control = new System.Windows.Forms.CheckBox();
         this.check_shift = new System.Windows.Forms.CheckBox();
         this.check_winkey = new System.Windows.Forms.CheckBox();
         this.tableLayoutPanel.SuspendLayout();
@@ -147,7 +145,7 @@ sealed class ModifierPicker : UserControl
         this.tableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
         this.tableLayoutPanel.Controls.Add(this.labelCaption, 0, 0);
         this.tableLayoutPanel.Controls.Add(this.check_alt, 0, 1);
-        this.tableLayoutPanel.Controls.Add(this.check_contrl, 1, 1);
+        this.tableLayoutPanel.Controls.Add(this.check_control, 1, 1);
         this.tableLayoutPanel.Controls.Add(this.check_shift, 2, 1);
         this.tableLayoutPanel.Controls.Add(this.check_winkey, 3, 1);
         this.tableLayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -181,16 +179,16 @@ sealed class ModifierPicker : UserControl
         this.check_alt.Text = StringResolver.ResolveString(937070662);
         this.check_alt.UseVisualStyleBackColor = true;
         // 
-        // check_contrl
+        // check_control
         // 
-        this.check_contrl.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
-        this.check_contrl.AutoSize = true;
-        this.check_contrl.Location = new System.Drawing.Point(47, 16);
-        this.check_contrl.Name = StringResolver.ResolveString(937070704);
-        this.check_contrl.Size = new System.Drawing.Size(41, 29);
-        this.check_contrl.TabIndex = 2;
-        this.check_contrl.Text = StringResolver.ResolveString(937070688);
-        this.check_contrl.UseVisualStyleBackColor = true;
+        this.check_control.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
+        this.check_control.AutoSize = true;
+        this.check_control.Location = new System.Drawing.Point(47, 16);
+        this.check_control.Name = StringResolver.ResolveString(937070704);
+        this.check_control.Size = new System.Drawing.Size(41, 29);
+        this.check_control.TabIndex = 2;
+        this.check_control.Text = StringResolver.ResolveString(937070688);
+        this.check_control.UseVisualStyleBackColor = true;
         // 
         // check_shift
         // 
