@@ -3,14 +3,14 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 /// <summary>
-/// Entry control for a server connection: format, label, user name, password and a database picked
+/// Entry control for a server connection: server, port, user name, password and a database picked
 /// from a list fetched from the server.
 /// </summary>
 public sealed class RoleSelectionControl : UserControl, IEntryHandler {
 	private List<string> DatabaseNames;
 	private System.ComponentModel.IContainer components;
-	private Label IT_OrderLabel;
-	private Label IT_ColumnLabelsLabel;
+	private Label IT_ServerLabel;
+	private Label IT_PortLabel;
 	private TextBox IT_Username;
 	private Label IT_UsernameLabel;
 	private TextBox IT_Password;
@@ -18,23 +18,23 @@ public sealed class RoleSelectionControl : UserControl, IEntryHandler {
 	private ComboBox IT_Database;
 	private Label IT_DatabaseLabel;
 	private ToolTip IT_ToolTip;
-	private ComboBox IT_Order;
-	private ComboBox IT_ColumnLabels;
+	private ComboBox IT_Server;
+	private ComboBox IT_Port;
 	public RoleSelectionControl() {
 		InitializeComponent();
 	}
 	private void RoleSelectionControl_Load(object sender, EventArgs e) {}
-	public string LeftChoice() {
-		return IT_Order.Text;
+	public string ServerName() {
+		return IT_Server.Text;
 	}
-	public void LeftChoice(string Value) {
-		IT_Order.Text = Value;
+	public void ServerName(string Value) {
+		IT_Server.Text = Value;
 	}
-	public string RightChoice() {
-		return IT_ColumnLabels.Text;
+	public string Port() {
+		return IT_Port.Text;
 	}
-	public void RightChoice(string Value) {
-		IT_ColumnLabels.Text = Value;
+	public void Port(string Value) {
+		IT_Port.Text = Value;
 	}
 	public string UserName() {
 		return IT_Username.Text;
@@ -48,10 +48,10 @@ public sealed class RoleSelectionControl : UserControl, IEntryHandler {
 	public void Password(string Value) {
 		IT_Password.Text = Value;
 	}
-	public string Role() {
+	public string DatabaseName() {
 		return IT_Database.Text;
 	}
-	public void Role(string Value) {
+	public void DatabaseName(string Value) {
 		IT_Database.Text = Value;
 	}
 	/// <summary>
@@ -60,35 +60,35 @@ public sealed class RoleSelectionControl : UserControl, IEntryHandler {
 	public ValueMap Process {
 		get {
 			ValueMap returnValue = new ValueMap();
-			returnValue["FORMAT"] = LeftChoice();
-			returnValue["LABEL"] = RightChoice();
+			returnValue["FORMAT"] = ServerName();
+			returnValue["LABEL"] = Port();
 			returnValue["USERNAME"] = UserName();
 			returnValue["PASSWORD"] = Password();
-			returnValue["DATABASE"] = Role();
+			returnValue["DATABASE"] = DatabaseName();
 			return returnValue;
 		}
 		// A missing key clears its field to empty rather than keeping the old value.
 		set {
-			string SELECTEDFORMAT = string.Empty;
-			string SELECTEDLABEL = string.Empty;
+			string SERVER = string.Empty;
+			string PORT = string.Empty;
 			string USERNAME = string.Empty;
 			string PASSWORD = string.Empty;
 			string DATABASE = string.Empty;
 			if (value.ContainsKey("FORMAT"))
-				SELECTEDFORMAT = value["FORMAT"];
+				SERVER = value["FORMAT"];
 			if (value.ContainsKey("LABEL"))
-				SELECTEDLABEL = value["LABEL"];
+				PORT = value["LABEL"];
 			if (value.ContainsKey("USERNAME"))
 				USERNAME = value["USERNAME"];
 			if (value.ContainsKey("PASSWORD"))
 				PASSWORD = value["PASSWORD"];
 			if (value.ContainsKey("DATABASE"))
 				DATABASE = value["DATABASE"];
-			LeftChoice(SELECTEDFORMAT);
-			RightChoice(SELECTEDLABEL);
+			ServerName(SERVER);
+			Port(PORT);
 			UserName(USERNAME);
 			Password(PASSWORD);
-			Role(DATABASE);
+			DatabaseName(DATABASE);
 		}
 	}
 	public OperationStatus Kind {
@@ -97,11 +97,11 @@ public sealed class RoleSelectionControl : UserControl, IEntryHandler {
 		}
 	}
 	/// <summary>
-	/// Only format and database are required; user name and password may be empty.
+	/// Only server and database are required; user name and password may be empty.
 	/// </summary>
 	public bool TryProcess(ref List<string> ValidationErrors) {
 		bool returnValue = true;
-		if (string.IsNullOrEmpty(IT_Order.Text)) {
+		if (string.IsNullOrEmpty(IT_Server.Text)) {
 			ValidationErrors.Add(StringResolver.ResolveString(937069579));
 			returnValue = false;
 		}
@@ -157,8 +157,8 @@ public sealed class RoleSelectionControl : UserControl, IEntryHandler {
 	}
 	private void InitializeComponent() {
 		components = new System.ComponentModel.Container();
-		IT_OrderLabel = new Label();
-		IT_ColumnLabelsLabel = new Label();
+		IT_ServerLabel = new Label();
+		IT_PortLabel = new Label();
 		IT_Username = new TextBox();
 		IT_UsernameLabel = new Label();
 		IT_Password = new TextBox();
@@ -166,22 +166,22 @@ public sealed class RoleSelectionControl : UserControl, IEntryHandler {
 		IT_Database = new ComboBox();
 		IT_DatabaseLabel = new Label();
 		IT_ToolTip = new ToolTip(components);
-		IT_Order = new ComboBox();
-		IT_ColumnLabels = new ComboBox();
+		IT_Server = new ComboBox();
+		IT_Port = new ComboBox();
 		this.SuspendLayout();
-		IT_OrderLabel.AutoSize = true;
-		IT_OrderLabel.Location = new System.Drawing.Point(3, 0);
-		IT_OrderLabel.Name = StringResolver.ResolveString(937068764);
-		IT_OrderLabel.Size = new System.Drawing.Size(41, 13);
-		IT_OrderLabel.TabIndex = 0;
-		IT_OrderLabel.Text = StringResolver.ResolveString(937069695);
-		IT_ColumnLabelsLabel.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-		IT_ColumnLabelsLabel.AutoSize = true;
-		IT_ColumnLabelsLabel.Location = new System.Drawing.Point(160, 0);
-		IT_ColumnLabelsLabel.Name = StringResolver.ResolveString(937069677);
-		IT_ColumnLabelsLabel.Size = new System.Drawing.Size(29, 13);
-		IT_ColumnLabelsLabel.TabIndex = 2;
-		IT_ColumnLabelsLabel.Text = StringResolver.ResolveString(937069722);
+		IT_ServerLabel.AutoSize = true;
+		IT_ServerLabel.Location = new System.Drawing.Point(3, 0);
+		IT_ServerLabel.Name = StringResolver.ResolveString(937068764);
+		IT_ServerLabel.Size = new System.Drawing.Size(41, 13);
+		IT_ServerLabel.TabIndex = 0;
+		IT_ServerLabel.Text = StringResolver.ResolveString(937069695);
+		IT_PortLabel.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+		IT_PortLabel.AutoSize = true;
+		IT_PortLabel.Location = new System.Drawing.Point(160, 0);
+		IT_PortLabel.Name = StringResolver.ResolveString(937069677);
+		IT_PortLabel.Size = new System.Drawing.Size(29, 13);
+		IT_PortLabel.TabIndex = 2;
+		IT_PortLabel.Text = StringResolver.ResolveString(937069722);
 		IT_Username.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
 		IT_Username.Location = new System.Drawing.Point(3, 55);
 		IT_Username.Name = StringResolver.ResolveString(937069702);
@@ -221,36 +221,36 @@ public sealed class RoleSelectionControl : UserControl, IEntryHandler {
 		IT_DatabaseLabel.Size = new System.Drawing.Size(56, 13);
 		IT_DatabaseLabel.TabIndex = 8;
 		IT_DatabaseLabel.Text = StringResolver.ResolveString(937070439);
-		IT_Order.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-		IT_Order.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
-		IT_Order.AutoCompleteSource = AutoCompleteSource.ListItems;
-		IT_Order.FormattingEnabled = true;
-		IT_Order.Items.AddRange(new object[] { StringResolver.ResolveString(937070487) });
-		IT_Order.Location = new System.Drawing.Point(3, 16);
-		IT_Order.Name = StringResolver.ResolveString(937070471);
-		IT_Order.Size = new System.Drawing.Size(151, 21);
-		IT_Order.TabIndex = 1;
-		IT_ColumnLabels.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-		IT_ColumnLabels.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
-		IT_ColumnLabels.AutoCompleteSource = AutoCompleteSource.ListItems;
-		IT_ColumnLabels.FormattingEnabled = true;
-		IT_ColumnLabels.Items.AddRange(new object[] { StringResolver.ResolveString(937070518) });
-		IT_ColumnLabels.Location = new System.Drawing.Point(160, 16);
-		IT_ColumnLabels.Name = StringResolver.ResolveString(937070497);
-		IT_ColumnLabels.Size = new System.Drawing.Size(87, 21);
-		IT_ColumnLabels.TabIndex = 3;
+		IT_Server.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+		IT_Server.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
+		IT_Server.AutoCompleteSource = AutoCompleteSource.ListItems;
+		IT_Server.FormattingEnabled = true;
+		IT_Server.Items.AddRange(new object[] { StringResolver.ResolveString(937070487) });
+		IT_Server.Location = new System.Drawing.Point(3, 16);
+		IT_Server.Name = StringResolver.ResolveString(937070471);
+		IT_Server.Size = new System.Drawing.Size(151, 21);
+		IT_Server.TabIndex = 1;
+		IT_Port.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+		IT_Port.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
+		IT_Port.AutoCompleteSource = AutoCompleteSource.ListItems;
+		IT_Port.FormattingEnabled = true;
+		IT_Port.Items.AddRange(new object[] { StringResolver.ResolveString(937070518) });
+		IT_Port.Location = new System.Drawing.Point(160, 16);
+		IT_Port.Name = StringResolver.ResolveString(937070497);
+		IT_Port.Size = new System.Drawing.Size(87, 21);
+		IT_Port.TabIndex = 3;
 		this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
 		this.AutoScaleMode = AutoScaleMode.Font;
-		this.Controls.Add(IT_ColumnLabels);
-		this.Controls.Add(IT_Order);
+		this.Controls.Add(IT_Port);
+		this.Controls.Add(IT_Server);
 		this.Controls.Add(IT_DatabaseLabel);
 		this.Controls.Add(IT_Database);
 		this.Controls.Add(IT_Password);
 		this.Controls.Add(IT_PasswordLabel);
 		this.Controls.Add(IT_Username);
 		this.Controls.Add(IT_UsernameLabel);
-		this.Controls.Add(IT_ColumnLabelsLabel);
-		this.Controls.Add(IT_OrderLabel);
+		this.Controls.Add(IT_PortLabel);
+		this.Controls.Add(IT_ServerLabel);
 		this.Name = StringResolver.ResolveString(937070510);
 		this.Size = new System.Drawing.Size(250, 173);
 		this.Load += new EventHandler(RoleSelectionControl_Load);
