@@ -31,7 +31,7 @@ public sealed class ConnectionManager {
 
     public string GetConnectionString() {
         DatabaseProvider provider = CreateProvider();
-        provider.SetValues( Settings().Headers );
+        provider.SetValues( Settings().Values );
         return provider.GetConnectionString();
     }
 
@@ -48,7 +48,7 @@ public sealed class ConnectionManager {
     /// </summary>
     public ConnectionHandle CreateHandle() {
         DatabaseProvider provider = CreateProvider();
-        provider.SetValues( Settings().Headers );
+        provider.SetValues( Settings().Values );
         var handle = new ConnectionHandle( provider );
         return handle;
     }

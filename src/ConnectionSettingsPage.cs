@@ -82,7 +82,7 @@ public sealed partial class ConnectionSettingsPage : UserControl {
             default:
                 throw new Exception( StringResolver.ResolveString( 937069483 ) );
         }
-        provider.SetValues( BuildSettings().Headers );
+        provider.SetValues( BuildSettings().Values );
         return provider;
     }
 
@@ -92,15 +92,15 @@ public sealed partial class ConnectionSettingsPage : UserControl {
     /// </summary>
     public OperationResult BuildSettings() {
         var settings = new OperationResult();
-        settings.Headers = CurrentHandler().Process;
-        if (settings.Headers.ContainsKey( StringResolver.ResolveString( 937066645 ) )) {
-            settings.Title = settings.Headers[ StringResolver.ResolveString( 937066645 ) ];
+        settings.Values = CurrentHandler().Values;
+        if (settings.Values.ContainsKey( StringResolver.ResolveString( 937066645 ) )) {
+            settings.Title = settings.Values[ StringResolver.ResolveString( 937066645 ) ];
         }
-        if (settings.Headers.ContainsKey( StringResolver.ResolveString( 937069555 ) )) {
-            settings.Summary = settings.Headers[ StringResolver.ResolveString( 937069555 ) ];
+        if (settings.Values.ContainsKey( StringResolver.ResolveString( 937069555 ) )) {
+            settings.Summary = settings.Values[ StringResolver.ResolveString( 937069555 ) ];
         }
-        if (settings.Headers.ContainsKey( StringResolver.ResolveString( 937069536 ) )) {
-            settings.Code = settings.Headers[ StringResolver.ResolveString( 937069536 ) ];
+        if (settings.Values.ContainsKey( StringResolver.ResolveString( 937069536 ) )) {
+            settings.Code = settings.Values[ StringResolver.ResolveString( 937069536 ) ];
         }
         settings.Kind = CurrentHandler().Kind;
         return settings;
@@ -117,7 +117,7 @@ public sealed partial class ConnectionSettingsPage : UserControl {
                 break;
             }
         }
-        CurrentHandler().Process = settings.Headers;
+        CurrentHandler().Values = settings.Values;
     }
 
     private void cmbProvider_SelectedIndexChanged( object sender, EventArgs e ) {
@@ -131,7 +131,7 @@ public sealed partial class ConnectionSettingsPage : UserControl {
         var errors = new List<string>();
         // Required fields are checked before any connection attempt, and one line is shown for
         // each missing field.
-        if (!CurrentHandler().TryProcess( ref errors )) {
+        if (!CurrentHandler().TryValidate( ref errors )) {
             var message = new StringBuilder();
             foreach (string error in errors) {
                 message.AppendLine( StringResolver.ResolveString( 937069548 ) + error );

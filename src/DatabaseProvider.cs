@@ -6,7 +6,7 @@ using System.Data.Common;
 /// library.
 /// </summary>
 public abstract class DatabaseProvider {
-	private ValueMap Labels_Field;
+	private ValueMap Values_Field;
 	private bool IsInitialized_Field;
 	private bool IsRunning_Field;
 	public abstract DbCommandBuilder CreateCommandBuilder(DbDataAdapter DataAdapter);
@@ -21,7 +21,7 @@ public abstract class DatabaseProvider {
 	/// </summary>
 	public abstract DbConnection CreateConnection();
 	public void SetValues(ValueMap Values) {
-		Labels_Field = Values;
+		Values_Field = Values;
 	}
 	/// <summary>
 	/// The value stored under Key, or an empty string when there is none, so a key missing from the
@@ -29,8 +29,8 @@ public abstract class DatabaseProvider {
 	/// </summary>
 	protected string GetValue(string Key) {
 		string returnValue = null;
-		if (Labels_Field != null && Labels_Field.ContainsKey(Key))
-			returnValue = Labels_Field[Key];
+		if (Values_Field != null && Values_Field.ContainsKey(Key))
+			returnValue = Values_Field[Key];
 		return returnValue ?? string.Empty;
 	}
 	/// <summary>

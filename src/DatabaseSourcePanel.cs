@@ -133,7 +133,7 @@ public sealed partial class DatabaseSourcePanel : UserControl, IEntryHandler {
     /// The getter maps the displayed authentication text to a stored value, and the setter maps it
     /// back, so the saved form does not depend on the combo text.
     /// </summary>
-    public ValueMap Process {
+    public ValueMap Values {
         get {
             var retval = new ValueMap();
             retval.Add( StringResolver.ResolveString( 937066563 ), cmbServer.Text );
@@ -210,7 +210,7 @@ public sealed partial class DatabaseSourcePanel : UserControl, IEntryHandler {
     /// </summary>
     private void LoadDatabases() {
         var provider = new OdbcProvider();
-        var properties = Process;
+        var properties = Values;
         properties[ StringResolver.ResolveString( 937066645 ) ] = null;
         m_Databases = SourceHelper.LoadSourceNames( provider, properties );
     }
@@ -292,7 +292,7 @@ public sealed partial class DatabaseSourcePanel : UserControl, IEntryHandler {
     /// Appends field labels to errors, which must not be null. Returns false if any required field
     /// is missing.
     /// </summary>
-    public bool TryProcess( ref List<string> errors ) {
+    public bool TryValidate( ref List<string> errors ) {
         var retval = true;
         // A username is required only for server authentication, and whitespace does not count.
         // The password may be empty.

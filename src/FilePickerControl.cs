@@ -15,7 +15,7 @@ public sealed class FilePickerControl : UserControl, IEntryHandler {
 		InitializeComponent();
 	}
 	private void FileGroup_Load(object sender, EventArgs e) {}
-	public ValueMap Process {
+	public ValueMap Values {
 		get {
 			ValueMap returnValue = new ValueMap();
 			returnValue["SOURCE"] = FL_Source.Text;
@@ -36,7 +36,7 @@ public sealed class FilePickerControl : UserControl, IEntryHandler {
 	/// Appends errors to the caller's list and returns false if any was added; the empty check
 	/// comes first so File.Exists is not asked about an empty path.
 	/// </summary>
-	public bool TryProcess(ref List<string> ValidationErrors) {
+	public bool TryValidate(ref List<string> ValidationErrors) {
 		bool returnValue = true;
 		if (string.IsNullOrEmpty(FL_Source.Text)) {
 			ValidationErrors.Add("Source File is mandatory");

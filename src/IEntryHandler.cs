@@ -2,12 +2,12 @@ using System.Collections.Generic;
 
 public interface IEntryHandler
 {
-	ValueMap Process { get; set; }
+	ValueMap Values { get; set; }
 
 	OperationStatus Kind { get; }
 
 	/// <summary>
 	/// The list is passed by ref, so an implementation may replace it as well as modify it.
 	/// </summary>
-	bool TryProcess(ref List<string> p0);
+	bool TryValidate(ref List<string> errors);
 }

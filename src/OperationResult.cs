@@ -1,21 +1,21 @@
 /// <summary>
-/// Headers is created in the constructor, so it is never null on a new instance.
+/// Values is created in the constructor, so it is never null on a new instance.
 /// </summary>
 public sealed class OperationResult {
-	public ValueMap Headers;
-	private OperationStatus _Status;
+	public ValueMap Values;
+	private OperationStatus _Kind;
 	private string _Title;
 	private string _Summary;
 	private string _Code;
 	public OperationResult() {
-		Headers = new ValueMap();
+		Values = new ValueMap();
 	}
 	public OperationStatus Kind {
 		get {
-			return _Status;
+			return _Kind;
 		}
 		set {
-			_Status = value;
+			_Kind = value;
 		}
 	}
 	public string Title {

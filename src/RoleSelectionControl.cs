@@ -57,7 +57,7 @@ public sealed class RoleSelectionControl : UserControl, IEntryHandler {
 	/// <summary>
 	/// Settings hold the password as plain text under PASSWORD.
 	/// </summary>
-	public ValueMap Process {
+	public ValueMap Values {
 		get {
 			ValueMap returnValue = new ValueMap();
 			returnValue["FORMAT"] = ServerName();
@@ -99,7 +99,7 @@ public sealed class RoleSelectionControl : UserControl, IEntryHandler {
 	/// <summary>
 	/// Only server and database are required; user name and password may be empty.
 	/// </summary>
-	public bool TryProcess(ref List<string> ValidationErrors) {
+	public bool TryValidate(ref List<string> ValidationErrors) {
 		bool returnValue = true;
 		if (string.IsNullOrEmpty(IT_Server.Text)) {
 			ValidationErrors.Add(StringResolver.ResolveString(937069579));
@@ -116,7 +116,7 @@ public sealed class RoleSelectionControl : UserControl, IEntryHandler {
 	/// </summary>
 	private void LoadDatabaseNames() {
 		SqlProvider provider = new SqlProvider();
-		ValueMap settings = Process;
+		ValueMap settings = Values;
 		settings["DATABASE"] = null;
 		DatabaseNames = SourceHelper.LoadSourceNames(provider, settings);
 	}

@@ -24,11 +24,11 @@ public class ConnectionManagerTests
     }
 
     [Fact]
-    public void ConnectionStringComesFromTheSettingsHeaders()
+    public void ConnectionStringComesFromTheSettingsValues()
     {
         ConnectionManager manager = Manager(OperationStatus.Sql);
-        manager.Settings().Headers["FORMAT"] = "db.example";
-        manager.Settings().Headers["DATABASE"] = "Sales";
+        manager.Settings().Values["FORMAT"] = "db.example";
+        manager.Settings().Values["DATABASE"] = "Sales";
         var builder = new SqlConnectionStringBuilder(manager.GetConnectionString());
         Assert.Equal("db.example", builder.DataSource);
         Assert.Equal("Sales", builder.InitialCatalog);
