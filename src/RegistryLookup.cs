@@ -15,15 +15,15 @@ public sealed class RegistryLookup
     /// Returns the last value name under the key that ends in " /cmdsql", case-insensitively, or
     /// null when the key is absent or nothing matches.
     /// </summary>
-    public static string FindValueNameEndingWith(RegistryKey registryKeys, string keyName)
+    public static string FindValueNameEndingWith(RegistryKey baseKey, string keyName)
     {
         string valueName = null;
-        RegistryKey myKey = registryKeys.OpenSubKey(keyName);
-        if (myKey == null)
+        RegistryKey key = baseKey.OpenSubKey(keyName);
+        if (key == null)
         {
             return null;
         }
-        string[] valueNames = myKey.GetValueNames();
+        string[] valueNames = key.GetValueNames();
         foreach (string value in valueNames)
         {
             if (!string.IsNullOrEmpty(value) && (value.ToLower().EndsWith(" /cmdsql") == true))
@@ -31,17 +31,17 @@ public sealed class RegistryLookup
                 valueName = value;
             }
         }
-        myKey.Close();
+        key.Close();
         return valueName;
     }
     public static string GetBrowserFolder()
     {
-        string myPathMySqlWorkbenchExe = RegistryLookup.GetBrowserPath();
-        if (string.IsNullOrEmpty(myPathMySqlWorkbenchExe) == false)
+        string path = RegistryLookup.GetBrowserPath();
+        if (string.IsNullOrEmpty(path) == false)
         {
-            myPathMySqlWorkbenchExe = Path.GetDirectoryName(myPathMySqlWorkbenchExe);
+            path = Path.GetDirectoryName(path);
         }
-        return myPathMySqlWorkbenchExe;
+        return path;
     }
     /// <summary>
     /// Reads the open command registered for script files and returns the executable path part, or
@@ -51,11 +51,11 @@ public sealed class RegistryLookup
     {
         string valueData = string.Empty;
         string valuePath = null;
-        RegistryKey keyMySqlWorkbenchBatFile = Registry.ClassesRoot.OpenSubKey("MySQLWorkbenchSQLScript\\shell\\open\\command");
-        if (keyMySqlWorkbenchBatFile != null)
+        RegistryKey commandKey = Registry.ClassesRoot.OpenSubKey("MySQLWorkbenchSQLScript\\shell\\open\\command");
+        if (commandKey != null)
         {
-            valueData = keyMySqlWorkbenchBatFile.GetValue(string.Empty, string.Empty).ToString();
-            keyMySqlWorkbenchBatFile.Close();
+            valueData = commandKey.GetValue(string.Empty, string.Empty).ToString();
+            commandKey.Close();
         }
         if (!string.IsNullOrEmpty(valueData))
         {
@@ -76,12 +76,12 @@ public sealed class RegistryLookup
     }
     public static string GetRegisteredAppFolder()
     {
-        string myPathMySqlWorkbench = RegistryLookup.FindRegisteredAppPath();
-        if (string.IsNullOrEmpty(myPathMySqlWorkbench) == false)
+        string path = RegistryLookup.FindRegisteredAppPath();
+        if (string.IsNullOrEmpty(path) == false)
         {
-            myPathMySqlWorkbench = Path.GetDirectoryName(myPathMySqlWorkbench);
+            path = Path.GetDirectoryName(path);
         }
-        return myPathMySqlWorkbench;
+        return path;
     }
     /// <summary>
     /// Tries each registry location in turn and stops at the first non-empty command text.
@@ -90,37 +90,37 @@ public sealed class RegistryLookup
     {
         string valueData = string.Empty;
         string valuePath = null;
-        RegistryKey keyMySQL64Bit = Registry.ClassesRoot.OpenSubKey("MySQLWorkbenchModelScript\\shell\\open\\command");
-        if (keyMySQL64Bit != null)
+        RegistryKey commandKey = Registry.ClassesRoot.OpenSubKey("MySQLWorkbenchModelScript\\shell\\open\\command");
+        if (commandKey != null)
         {
-            valueData = keyMySQL64Bit.GetValue(string.Empty, string.Empty).ToString();
-            keyMySQL64Bit.Close();
+            valueData = commandKey.GetValue(string.Empty, string.Empty).ToString();
+            commandKey.Close();
         }
         if (string.IsNullOrEmpty(valueData) == true)
         {
-            keyMySQL64Bit = Registry.ClassesRoot.OpenSubKey("MySQL.mwb.1\\shell\\Open\\command");
-            if (keyMySQL64Bit != null)
+            commandKey = Registry.ClassesRoot.OpenSubKey("MySQL.mwb.1\\shell\\Open\\command");
+            if (commandKey != null)
             {
-                valueData = keyMySQL64Bit.GetValue(string.Empty, string.Empty).ToString();
-                keyMySQL64Bit.Close();
+                valueData = commandKey.GetValue(string.Empty, string.Empty).ToString();
+                commandKey.Close();
             }
         }
         if (string.IsNullOrEmpty(valueData) == true)
         {
-            keyMySQL64Bit = Registry.ClassesRoot.OpenSubKey(StringResolver.ResolveString(937078393));
-            if (keyMySQL64Bit != null)
+            commandKey = Registry.ClassesRoot.OpenSubKey(StringResolver.ResolveString(937078393));
+            if (commandKey != null)
             {
-                valueData = keyMySQL64Bit.GetValue(string.Empty, string.Empty).ToString();
-                keyMySQL64Bit.Close();
+                valueData = commandKey.GetValue(string.Empty, string.Empty).ToString();
+                commandKey.Close();
             }
         }
         if (string.IsNullOrEmpty(valueData) == true)
         {
-            keyMySQL64Bit = Registry.ClassesRoot.OpenSubKey(StringResolver.ResolveString(937078414));
-            if (keyMySQL64Bit != null)
+            commandKey = Registry.ClassesRoot.OpenSubKey(StringResolver.ResolveString(937078414));
+            if (commandKey != null)
             {
-                valueData = keyMySQL64Bit.GetValue(string.Empty, string.Empty).ToString();
-                keyMySQL64Bit.Close();
+                valueData = commandKey.GetValue(string.Empty, string.Empty).ToString();
+                commandKey.Close();
             }
         }
         if (string.IsNullOrEmpty(valueData) == true)
