@@ -158,7 +158,7 @@ partial class DatabaseSourcePanel {
         this.Controls.Add(this.cmbServer);
         this.Name = "DatabaseSourcePanel";
         this.Size = new System.Drawing.Size(271, 220);
-        this.Load += new System.EventHandler(this.kryptonDataSourceFinderMySQLDB_Load);
+        this.Load += new System.EventHandler(this.DatabaseSourcePanel_Load);
         this.ResumeLayout(false);
         this.PerformLayout();
 

@@ -314,7 +314,7 @@ public sealed partial class DatabaseSourcePanel : UserControl, IEntryHandler {
 
     }
 
-    private void kryptonDataSourceFinderMySQLDB_Load( object sender, EventArgs e ) {
+    private void DatabaseSourcePanel_Load( object sender, EventArgs e ) {
 
     }
 }

@@ -14,7 +14,7 @@ public sealed class FilePickerControl : UserControl, IEntryHandler {
 	public FilePickerControl() {
 		InitializeComponent();
 	}
-	private void FileGroup_Load(object sender, EventArgs e) {}
+	private void FilePickerControl_Load(object sender, EventArgs e) {}
 	public ValueMap Values {
 		get {
 			ValueMap returnValue = new ValueMap();
@@ -51,7 +51,7 @@ public sealed class FilePickerControl : UserControl, IEntryHandler {
 	/// Wired to the Browse button; the current text seeds the dialog, and a cancelled dialog keeps
 	/// the text as it was.
 	/// </summary>
-	private void FL_Source_DropDown(object sender, EventArgs e) {
+	private void FL_Browse_Click(object sender, EventArgs e) {
 		FL_FileDialog.FileName = FL_Source.Text;
 		FL_FileDialog.Filter = "Text Files (*.txt)|*.txt";
 		FL_FileDialog.FilterIndex = 0;
@@ -84,7 +84,7 @@ public sealed class FilePickerControl : UserControl, IEntryHandler {
 		FL_Browse.TabIndex = 2;
 		FL_Browse.Text = StringResolver.ResolveString(937068778);
 		FL_Browse.UseVisualStyleBackColor = true;
-		FL_Browse.Click += new EventHandler(FL_Source_DropDown);
+		FL_Browse.Click += new EventHandler(FL_Browse_Click);
 		FL_Source.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
 		FL_Source.AutoCompleteMode = AutoCompleteMode.Suggest;
 		FL_Source.AutoCompleteSource = AutoCompleteSource.FileSystem;
@@ -100,7 +100,7 @@ public sealed class FilePickerControl : UserControl, IEntryHandler {
 		this.Controls.Add(FL_SourceLabel);
 		this.Name = StringResolver.ResolveString(937069372);
 		this.Size = new System.Drawing.Size(377, 112);
-		this.Load += new EventHandler(FileGroup_Load);
+		this.Load += new EventHandler(FilePickerControl_Load);
 		this.ResumeLayout(false);
 		this.PerformLayout();
 	}

@@ -85,8 +85,8 @@ public sealed partial class SqlServerLocator {
         return SqlServerLocator.m_TrustedServers;
     }
 
-    public static void SetTrustedServers( IEnumerable<string> databases ) {
-        SqlServerLocator.m_TrustedServers = databases;
+    public static void SetTrustedServers( IEnumerable<string> servers ) {
+        SqlServerLocator.m_TrustedServers = servers;
     }
 
     public sealed partial class DataSourceInfo {
