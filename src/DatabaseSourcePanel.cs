@@ -36,7 +36,7 @@ public sealed partial class DatabaseSourcePanel : UserControl, IEntryHandler {
 
     private void cmbServerAuthentication_SelectedIndexChanged( object sender, EventArgs e ) {
         // Only index 0 disables credentials; any other selection, including none, enables them.
-        bool enabled = cmbServerAuthentication.SelectedIndex == 0 ? false : true;
+        bool enabled = cmbServerAuthentication.SelectedIndex != 0;
         txtUserName.Enabled = enabled;
         txtPassword.Enabled = enabled;
     }

@@ -26,7 +26,7 @@ public sealed class RegistryLookup
         string[] valueNames = key.GetValueNames();
         foreach (string value in valueNames)
         {
-            if (!string.IsNullOrEmpty(value) && (value.ToLower().EndsWith(" /cmdsql") == true))
+            if (!string.IsNullOrEmpty(value) && value.ToLower().EndsWith(" /cmdsql"))
             {
                 valueName = value;
             }
@@ -37,7 +37,7 @@ public sealed class RegistryLookup
     public static string GetBrowserFolder()
     {
         string path = RegistryLookup.GetBrowserPath();
-        if (string.IsNullOrEmpty(path) == false)
+        if (!string.IsNullOrEmpty(path))
         {
             path = Path.GetDirectoryName(path);
         }
@@ -59,7 +59,7 @@ public sealed class RegistryLookup
         }
         if (!string.IsNullOrEmpty(valueData))
         {
-            if (valueData.StartsWith("\"") == false)
+            if (!valueData.StartsWith("\""))
             {
                 // An unquoted command is cut just after the first ".exe", so "C:\x\app.exe -f %1"
                 // gives "C:\x\app.exe"; a command lacking ".exe" gives no path.
@@ -77,7 +77,7 @@ public sealed class RegistryLookup
     public static string GetRegisteredAppFolder()
     {
         string path = RegistryLookup.FindRegisteredAppPath();
-        if (string.IsNullOrEmpty(path) == false)
+        if (!string.IsNullOrEmpty(path))
         {
             path = Path.GetDirectoryName(path);
         }
@@ -96,7 +96,7 @@ public sealed class RegistryLookup
             valueData = commandKey.GetValue(string.Empty, string.Empty).ToString();
             commandKey.Close();
         }
-        if (string.IsNullOrEmpty(valueData) == true)
+        if (string.IsNullOrEmpty(valueData))
         {
             commandKey = Registry.ClassesRoot.OpenSubKey("MySQL.mwb.1\\shell\\Open\\command");
             if (commandKey != null)
@@ -105,7 +105,7 @@ public sealed class RegistryLookup
                 commandKey.Close();
             }
         }
-        if (string.IsNullOrEmpty(valueData) == true)
+        if (string.IsNullOrEmpty(valueData))
         {
             commandKey = Registry.ClassesRoot.OpenSubKey(StringResolver.ResolveString(937078393));
             if (commandKey != null)
@@ -114,7 +114,7 @@ public sealed class RegistryLookup
                 commandKey.Close();
             }
         }
-        if (string.IsNullOrEmpty(valueData) == true)
+        if (string.IsNullOrEmpty(valueData))
         {
             commandKey = Registry.ClassesRoot.OpenSubKey(StringResolver.ResolveString(937078414));
             if (commandKey != null)
@@ -123,13 +123,13 @@ public sealed class RegistryLookup
                 commandKey.Close();
             }
         }
-        if (string.IsNullOrEmpty(valueData) == true)
+        if (string.IsNullOrEmpty(valueData))
         {
             // In these two fallbacks the found value name itself, not its data, is treated as the
             // command line.
             valueData = RegistryLookup.FindValueNameEndingWith(Registry.CurrentUser, StringResolver.ResolveString(937078468));
         }
-        if (string.IsNullOrEmpty(valueData) == true)
+        if (string.IsNullOrEmpty(valueData))
         {
             valueData = RegistryLookup.FindValueNameEndingWith(Registry.ClassesRoot, StringResolver.ResolveString(937079092));
         }
@@ -147,7 +147,7 @@ public sealed class RegistryLookup
     private static string ExtractExecutablePath(string valueData)
     {
         string ExeFullName = valueData;
-        if (ExeFullName.StartsWith("\"") == true)
+        if (ExeFullName.StartsWith("\""))
         {
             ExeFullName = ExeFullName.Substring(1);
 
