@@ -29,7 +29,7 @@ public sealed class MainForm : Form
     private StatusStrip statusStrip1;
     private ToolStripStatusLabel tsResultCount;
     private PictureBox pbLogo;
-    private ComboBox cboSearchFields;
+    private ComboBox cboSearchType;
     private Label lbNavTable;
     private Label lbSearch;
     private Button OpenButton;
@@ -379,7 +379,7 @@ public sealed class MainForm : Form
 
     private void WriteCurrentSetting()
     {
-        Settings.Default.LastQueryType = cboSearchFields.Text;
+        Settings.Default.LastQueryType = cboSearchType.Text;
         Settings.Default.LastQueryText = cboQuery.Text;
         Settings.Default.WindowWidth = this.Width;
         Settings.Default.WindowHeight = this.Height;
@@ -453,7 +453,7 @@ public sealed class MainForm : Form
         cboQuery.Focus();
     }
 
-    private void cboSearchFields_DropDown(object sender, EventArgs e)
+    private void cboSearchType_DropDown(object sender, EventArgs e)
     {
         LoadQueries();
     }
@@ -540,7 +540,7 @@ public sealed class MainForm : Form
 
     private void PrepareWindow()
     {
-        cboSearchFields.Text = Settings.Default.LastQueryType;
+        cboSearchType.Text = Settings.Default.LastQueryType;
         cboQuery.Text = Settings.Default.LastQueryText;
     }
 
@@ -557,12 +557,12 @@ public sealed class MainForm : Form
     private void RefreshQueryList()
     {
         //Remove the queries that no longer exist
-        for (int i = cboSearchFields.Items.Count - 1; i >= 0; i--)
+        for (int i = cboSearchType.Items.Count - 1; i >= 0; i--)
         {
             bool found = false;
             foreach (XmlConfig query in queries)
             {
-                if (string.Compare(query.ToString(), cboSearchFields.Items[i].ToString()) == 0)
+                if (string.Compare(query.ToString(), cboSearchType.Items[i].ToString()) == 0)
                 {
                     found = true;
                     break;
@@ -570,17 +570,17 @@ public sealed class MainForm : Form
             }
             if (!found)
             {
-                cboSearchFields.Items.RemoveAt(i);
+                cboSearchType.Items.RemoveAt(i);
             }
         }
 
         //Add the new queries in sort order
-        XmlConfig selected = (XmlConfig)cboSearchFields.SelectedItem;
+        XmlConfig selected = (XmlConfig)cboSearchType.SelectedItem;
         foreach (XmlConfig query in queries)
         {
             int insertAt = 0;
             int index = 0;
-            foreach (XmlConfig existing in cboSearchFields.Items)
+            foreach (XmlConfig existing in cboSearchType.Items)
             {
                 // Equal names are skipped so a query is never listed twice. Otherwise the query
                 // goes before the first greater name: B goes into A, C at index 1.
@@ -599,21 +599,21 @@ public sealed class MainForm : Form
             }
             if (insertAt >= 0)
             {
-                if (insertAt < cboSearchFields.Items.Count)
-                    cboSearchFields.Items.Insert(insertAt, query);
+                if (insertAt < cboSearchType.Items.Count)
+                    cboSearchType.Items.Insert(insertAt, query);
                 else
-                    cboSearchFields.Items.Add(query);
+                    cboSearchType.Items.Add(query);
             }
         }
 
         if (selected == null)
         {
-            if (cboSearchFields.Items.Count > 0)
+            if (cboSearchType.Items.Count > 0)
             {
-                cboSearchFields.SelectedIndex = 0;
+                cboSearchType.SelectedIndex = 0;
                 return;
             }
-            cboSearchFields.SelectedItem = selected;
+            cboSearchType.SelectedItem = selected;
         }
     }
 
@@ -765,7 +765,7 @@ public sealed class MainForm : Form
                     throw new DatabaseConnectionException(string.Format(Resources.msg_Difference, ex.Message));
                 }
 
-                XmlConfig query = (XmlConfig)cboSearchFields.SelectedItem;
+                XmlConfig query = (XmlConfig)cboSearchType.SelectedItem;
                 query.Load();
                 string qry = query.Value;
                 // Dots, slashes, backslashes and quotes in the company name become underscores
@@ -1250,7 +1250,7 @@ public sealed class MainForm : Form
         this.statusStrip1 = new StatusStrip();
         this.tsResultCount = new ToolStripStatusLabel();
         this.pbLogo = new PictureBox();
-        this.cboSearchFields = new ComboBox();
+        this.cboSearchType = new ComboBox();
         this.lbNavTable = new Label();
         this.lbSearch = new Label();
         this.OpenButton = new Button();
@@ -1349,15 +1349,15 @@ public sealed class MainForm : Form
         this.pbLogo.TabIndex = 6;
         this.pbLogo.TabStop = false;
 
-        this.cboSearchFields.DropDownStyle = ComboBoxStyle.DropDownList;
-        this.cboSearchFields.FormattingEnabled = true;
-        this.cboSearchFields.Location = new System.Drawing.Point(86, 78);
-        this.cboSearchFields.Name = Resources.con_nfrm_cbSearchType;
-        this.cboSearchFields.Size = new System.Drawing.Size(392, 21);
-        this.cboSearchFields.Sorted = true;
-        this.cboSearchFields.TabIndex = 1;
-        this.toolTip1.SetToolTip(this.cboSearchFields, Resources.bni_lbSearchType);
-        this.cboSearchFields.DropDown += new EventHandler(this.cboSearchFields_DropDown);
+        this.cboSearchType.DropDownStyle = ComboBoxStyle.DropDownList;
+        this.cboSearchType.FormattingEnabled = true;
+        this.cboSearchType.Location = new System.Drawing.Point(86, 78);
+        this.cboSearchType.Name = Resources.con_nfrm_cbSearchType;
+        this.cboSearchType.Size = new System.Drawing.Size(392, 21);
+        this.cboSearchType.Sorted = true;
+        this.cboSearchType.TabIndex = 1;
+        this.toolTip1.SetToolTip(this.cboSearchType, Resources.bni_lbSearchType);
+        this.cboSearchType.DropDown += new EventHandler(this.cboSearchType_DropDown);
 
         this.lbNavTable.AutoSize = true;
         this.lbNavTable.Location = new System.Drawing.Point(84, 62);
@@ -1518,7 +1518,7 @@ public sealed class MainForm : Form
         this.Controls.Add(this.OpenButton);
         this.Controls.Add(this.lbSearch);
         this.Controls.Add(this.lbNavTable);
-        this.Controls.Add(this.cboSearchFields);
+        this.Controls.Add(this.cboSearchType);
         this.Controls.Add(this.pbLogo);
         this.Controls.Add(this.statusStrip1);
         this.Controls.Add(this.menuStrip1);
